@@ -1,0 +1,9 @@
+namespace lmComm
+{
+    public enum lmCommProcess
+    {
+        Connect,
+        CallDeviceMode,
+        DownloadData
+    }
+}

@@ -1,0 +1,11 @@
+namespace lmEQ
+{
+    public enum lmEQType
+    {
+        Peaking,
+        LowShelf,
+        HighShelf,
+        Lowpass,
+        Highpass
+    }
+}

@@ -1,0 +1,8 @@
+namespace lmEQ
+{
+    public enum lmFPointType
+    {
+        Lowpass,
+        Highpass
+    }
+}

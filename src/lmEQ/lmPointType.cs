@@ -1,0 +1,8 @@
+namespace lmEQ
+{
+    public enum lmPointType
+    {
+        EQ,
+        Filter
+    }
+}

@@ -1,0 +1,6 @@
+namespace norviNo
+{
+    using lmComm;
+
+    public delegate void ConnectEndHandler(bool isConnected, lmCommProcess commProcess);
+}

@@ -1,0 +1,9 @@
+namespace norviNo
+{
+    public enum EQValueType
+    {
+        Gain,
+        Freq,
+        Q
+    }
+}

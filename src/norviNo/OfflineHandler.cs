@@ -1,0 +1,4 @@
+namespace norviNo
+{
+    public delegate void OfflineHandler();
+}

@@ -1,0 +1,8 @@
+namespace norviNo
+{
+    public enum lmToneAdjustment
+    {
+        Gentle,
+        Bright
+    }
+}

@@ -1,0 +1,12 @@
+namespace norviNo
+{
+    public enum lmVolumeType
+    {
+        MusicStart,
+        MusicLimit,
+        MICStart,
+        MICLimit,
+        EffectStart,
+        EffectLimit
+    }
+}

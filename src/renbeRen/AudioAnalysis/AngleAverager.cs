@@ -1,0 +1,11 @@
+namespace renbeRen.AudioAnalysis
+{
+	public class AngleAverager
+	{
+		public int length;
+
+		public AngleAverager()
+		{
+		}
+	}
+}

@@ -1,0 +1,4 @@
+namespace renbeRen.AudioAnalysis
+{
+    public delegate void UpdateStatusHandler();
+}

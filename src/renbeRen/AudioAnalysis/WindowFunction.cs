@@ -1,0 +1,13 @@
+namespace renbeRen.AudioAnalysis
+{
+    public enum WindowFunction
+    {
+        HannWindow,
+        HammingWindow,
+        RectangleWindow,
+        GaussianWindow,
+        BlackmanWindow,
+        BlackmanHarrisWindow,
+        FlatTopWindow
+    }
+}

@@ -1,0 +1,9 @@
+namespace renbeRen.solvaTor.Controls
+{
+    public enum ConnectState
+    {
+        disconnected,
+        connected,
+        disable
+    }
+}

@@ -1,0 +1,8 @@
+namespace renbeRen.solvaTor.Controls
+{
+    public enum DisplayOrder
+    {
+        BoxText,
+        TextBox
+    }
+}

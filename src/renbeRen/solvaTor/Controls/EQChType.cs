@@ -1,0 +1,9 @@
+namespace renbeRen.solvaTor.Controls
+{
+    public enum EQChType
+    {
+        EQLeftCh,
+        EQRightCh,
+        EQLeftRightCh
+    }
+}

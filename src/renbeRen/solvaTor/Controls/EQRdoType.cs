@@ -1,0 +1,10 @@
+namespace renbeRen.solvaTor.Controls
+{
+    public enum EQRdoType
+    {
+        EQManul,
+        EQAuto,
+        EQSing,
+        EQDisco
+    }
+}

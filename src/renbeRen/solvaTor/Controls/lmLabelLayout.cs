@@ -1,0 +1,8 @@
+namespace renbeRen.solvaTor.Controls
+{
+    public enum lmLabelLayout
+    {
+        TopLeft,
+        TopCenter
+    }
+}

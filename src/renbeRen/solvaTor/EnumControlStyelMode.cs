@@ -1,0 +1,8 @@
+namespace renbeRen.solvaTor
+{
+    internal enum EnumControlStyelMode
+    {
+        Custom,
+        Overall
+    }
+}

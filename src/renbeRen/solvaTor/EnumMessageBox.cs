@@ -1,0 +1,10 @@
+namespace renbeRen.solvaTor
+{
+    internal enum EnumMessageBox
+    {
+        Info,
+        Error,
+        Question,
+        Warning
+    }
+}

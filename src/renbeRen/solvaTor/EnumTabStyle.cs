@@ -1,0 +1,8 @@
+namespace renbeRen.solvaTor
+{
+    public enum EnumTabStyle
+    {
+        Default,
+        AnglesWing
+    }
+}

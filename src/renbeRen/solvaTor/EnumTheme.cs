@@ -1,0 +1,11 @@
+namespace renbeRen.solvaTor
+{
+    public enum EnumTheme
+    {
+        Default,
+        BlueSea,
+        KissOfAngel,
+        NoFlower,
+        SunsetRed
+    }
+}

@@ -1,0 +1,37 @@
+namespace renbeRen.solvaTor
+{
+    internal enum ListViewMessages
+    {
+        FIRST = 0x1000,
+        SCROLL = 0x1014,
+        GETITEM = 0x104b,
+        SETITEM = 0x104c,
+        GETITEMTEXTW = 0x1073,
+        SETCOLUMNWIDTH = 0x101e,
+        LVSCW_AUTOSIZE = -1,
+        LVSCW_AUTOSIZE_USEHEADER = -2,
+        SETITEMSTATE = 0x102b,
+        INSERTITEMA = 0x104d,
+        DELETEITEM = 0x1008,
+        GETITEMCOUNT = 0x1004,
+        GETCOUNTPERPAGE = 0x1028,
+        GETSUBITEMRECT = 0x1038,
+        SUBITEMHITTEST = 0x1039,
+        GETCOLUMN = 0x1019,
+        SETCOLUMN = 0x101a,
+        GETCOLUMNORDERARRAY = 0x103b,
+        SETCOLUMNORDERARRAY = 0x103a,
+        SETEXTENDEDLISTVIEWSTYLE = 0x1036,
+        GETEXTENDEDLISTVIEWSTYLE = 0x1037,
+        EDITLABELW = 0x1076,
+        GETITEMRECT = 0x100e,
+        HITTEST = 0x1012,
+        GETEDITCONTROL = 0x1018,
+        CANCELEDITLABEL = 0x10b3,
+        GETHEADER = 0x101f,
+        REDRAWITEMS = 0x1015,
+        GETSELECTIONMARK = 0x1042,
+        SETSELECTIONMARK = 0x1043,
+        ENSUREVISIBLE = 0x1013
+    }
+}

@@ -1,0 +1,4 @@
+namespace renbeRen.solvaTor
+{
+    public delegate void UpDownButtonPaintEventHandler(object sender, UpDownButtonPaintEventArgs e);
+}

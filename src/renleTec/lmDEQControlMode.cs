@@ -1,0 +1,9 @@
+namespace renleTec
+{
+    public enum lmDEQControlMode
+    {
+        Off,
+        Below,
+        Above
+    }
+}

@@ -1,0 +1,9 @@
+namespace renleTec
+{
+    public enum lmDynamicMode
+    {
+        Fast,
+        Mid,
+        Slow
+    }
+}

@@ -1,0 +1,9 @@
+namespace renleTec
+{
+    public enum lmEQControlMode
+    {
+        Linkage,
+        LeftCh,
+        RightCh
+    }
+}

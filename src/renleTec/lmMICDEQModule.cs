@@ -1,0 +1,16 @@
+using renleTec.lmEQ;
+using renleTec.norviNo;
+using renleTec.lmComm;
+
+namespace renleTec
+{
+    public class lmMICDEQModule : lmDEQBase
+    {
+        public const int MODULE_INDEX = 3;
+
+        public lmMICDEQModule() : base(MODULE_INDEX)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using renleTec.lmEQ;
+using Microsoft.DirectX.DirectSound;
+
+namespace renleTec
+{
+    public class lmMainOutput: lmOutput
+    {
+        public const int MODULE_INDEX = 6;
+
+        public lmMainOutput()
+            : base(MODULE_INDEX)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace renleTec
+{
+    public enum lmMode
+    {
+        Fast,
+        Mid,
+        Slow
+    }
+}

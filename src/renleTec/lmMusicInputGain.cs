@@ -1,0 +1,9 @@
+namespace renleTec
+{
+    public enum lmMusicInputGain
+    {
+        Input0dB,
+        Input3dB,
+        Input6dB
+    }
+}

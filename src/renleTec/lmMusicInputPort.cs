@@ -1,0 +1,9 @@
+namespace renleTec
+{
+    public enum lmMusicInputPort
+    {
+        Port1,
+        Port2,
+        Port3
+    }
+}

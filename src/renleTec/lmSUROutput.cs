@@ -1,0 +1,16 @@
+using renleTec.lmEQ;
+using Microsoft.DirectX.DirectSound;
+
+namespace renleTec
+{
+    public class lmSUROutput : lmOutput
+    {
+        public const int MODULE_INDEX = 9;
+
+        public lmSUROutput()
+            : base(MODULE_INDEX)
+        {
+
+        }
+    }
+}

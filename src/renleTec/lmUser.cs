@@ -1,0 +1,9 @@
+namespace renleTec
+{
+    public enum lmUser
+    {
+        User,
+        Admin,
+        Super
+    }
+}

@@ -1,0 +1,8 @@
+namespace renleTec
+{
+    public enum lmWorkMode
+    {
+        Auto,
+        Manual
+    }
+}
