@@ -1382,11 +1382,11 @@ namespace lmComm
             outputBase._reverbLevel.singPhase = (GetDoublebyte(buffer, addr + i++ * 2) == 0 ? false : true);
             outputBase._reverbLevel.discoPhase = (GetDoublebyte(buffer, addr + i++ * 2) == 0 ? false : true);
             Int16 type = GetDoublebyte(buffer, addr + i++ * 2);
-            outputBase._hpfType = (lmFilterType)norviNo.norviNo.Short2FilterMode(type);
+            outputBase._hpfType = norviNo.norviNo.Short2FilterMode(type);
             outputBase.hpfFreq_ = (Int16)GetDoublebyte(buffer, addr + i++ * 2);
             outputBase.hpfQ_ = (Int16)GetDoublebyte(buffer, addr + i++ * 2);
             Int16 type1 = GetDoublebyte(buffer, addr + i++ * 2);
-            outputBase._lpfType = (lmFilterType)norviNo.norviNo.Short2FilterMode(type1);
+            outputBase._lpfType = norviNo.norviNo.Short2FilterMode(type1);
             outputBase.lpfFreq_ =  (Int16)GetDoublebyte(buffer, addr + i++ * 2);
             outputBase.lpfQ_ =  (Int16)GetDoublebyte(buffer, addr + i++ * 2);
             outputBase.at_ = (Int16)GetDoublebyte(buffer, addr + i++ * 2);

@@ -314,6 +314,8 @@ namespace lmEQ
 
 	public abstract class lmEQBaseData
     {
+        public const int VALUE_180 = 180;
+
 		protected lmEQBaseData()
         {
 			Init();

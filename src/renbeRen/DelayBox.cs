@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using renbeRen.solvaTor;
+using renbeRen.AudioAnalysis;
 
 namespace renbeRen
 {

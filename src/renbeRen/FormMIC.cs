@@ -204,7 +204,7 @@ namespace renbeRen {
             FilterChangedEventArgs filterChanged = e as FilterChangedEventArgs;
             lmSliderFreq.Focused = true;
             this.activeFilterIndex = 0;
-            int nowfreq = filterChanged._fPoint.EQ.freq;
+            float nowfreq = filterChanged._fPoint.EQ.freq;
             lmSliderFreq.currIndex = filterChanged._fPoint.EQ.freqIndex;
             micModule.hpf = filterChanged._fPoint.EQ.freqIndex;
         }

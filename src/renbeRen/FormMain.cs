@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using renbeRen.solvaTor.Controls;
 using renbeRen.Win32;
-using lmMath;
 using renbeRen.AudioAnalysis;
 using norviNo;
 

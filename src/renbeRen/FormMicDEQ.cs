@@ -1,6 +1,5 @@
 using lmComm;
 using norviNo;
-using lmComm.lmCommProtocol;
 using renleTec;
 using renbeRen.solvaTor;
 using System.Drawing;

@@ -326,7 +326,7 @@ namespace renbeRen
             this.lmSliderFreq.Focused = true;
             this.activeFilterIndex = 0;
 
-            this.lmSliderFreq.currIndex = (int)myEvent._fPoint.EQ.freqIndex;
+            this.lmSliderFreq.currIndex = myEvent._fPoint.EQ.freqIndex;
 
             this.musicModule.hpfFreq = myEvent._fPoint.EQ.freqIndex;
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Xml;
-using lmConst;
 using norviNo;
 using renbeRen.AudioAnalysis;
 

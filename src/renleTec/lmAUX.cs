@@ -1,6 +1,5 @@
-using lmComm.lmCommProtocol;
-using renleTec.lmEQ;
-using Microsoft.DirectX.DirectSound;
+using static lmComm.lmCommProtocol;
+using lmEQ;
 
 namespace renleTec
 {

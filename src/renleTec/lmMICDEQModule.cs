@@ -1,6 +1,6 @@
-using renleTec.lmEQ;
-using renleTec.norviNo;
-using renleTec.lmComm;
+using lmEQ;
+using norviNo;
+using lmComm;
 
 namespace renleTec
 {

@@ -1,8 +1,7 @@
 using System.Collections.Generic;
-using renleTec.lmDevice;
-using renleTec.lmEQ;
-using renleTec.norviNo;
-using renleTec.lmComm;
+using lmEQ;
+using norviNo;
+using lmComm;
 
 namespace renleTec
 {

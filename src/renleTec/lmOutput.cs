@@ -1,4 +1,4 @@
-using renleTec.lmEQ;
+using lmEQ;
 using norviNo;
 
 namespace renleTec

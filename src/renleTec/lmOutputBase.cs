@@ -1,5 +1,5 @@
-using lmComm.lmCommProtocol;
-using renleTec.lmEQ;
+using static lmComm.lmCommProtocol;
+using lmEQ;
 using norviNo;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
-using renleTec.lmEQ;
-using Microsoft.DirectX.DirectSound;
+using lmEQ;
 
 namespace renleTec
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 
 using renbeRen;
 using norviNo;
-using lmxControls;
 using lmEQ;
 
 namespace solvaTor

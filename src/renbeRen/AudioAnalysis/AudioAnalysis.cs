@@ -509,16 +509,16 @@ namespace renbeRen.AudioAnalysis
             lock ( g.data_lock )
             {
                 SpectrumInfo sp = (SpectrumInfo)g.GetCurrTrace();
-                if ( chan == AudioChannel.Left ) sp.amp = Utility.CopyArray( this._display.signalAmp.left );
+                if ( chan == AudioChannel.LeftCh ) sp.amp = Utility.CopyArray( this._display.signalAmp.left );
                 else sp.amp = Utility.CopyArray( this._display.signalAmp.right );
 
                 sp.chan = chan;
                 sp.UpdateFromAudioParam( AudioAnalysis.audioParam );
                 sp.delay_time = this._audioBuffer.Delay.time;
 
-                if ( chan == AudioChannel.Left )
+                if ( chan == AudioChannel.LeftCh )
                 {
-                    if ( AudioAnalysis.audioParam.sp_scale == SPScale.FFT )
+                    if ( AudioAnalysis.audioParam.sp_scale == SpectrumScale.Log )
                     {
                         g.pointList = this._display._spectrumLeftChPoint;
                     }          
@@ -529,7 +529,7 @@ namespace renbeRen.AudioAnalysis
                 }
                 else
                 {
-                    if ( AudioAnalysis.audioParam.sp_scale == SPScale.FFT )
+                    if ( AudioAnalysis.audioParam.sp_scale == SpectrumScale.Log )
                     {
                         g.pointList = this._display._spectrumRightChPoint;
                     }
@@ -585,7 +585,7 @@ namespace renbeRen.AudioAnalysis
         /// </summary>
         public void EraseTrace( RefTraceGroupNum gn )
         {
-            if ( _rtaMode == RTAMode.SPECTRUM )
+            if ( _rtaMode == RTAMode.Spectrum )
             {                
                 _display.EraseSpectrumTrace( gn );
             }

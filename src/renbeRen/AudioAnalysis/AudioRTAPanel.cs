@@ -75,7 +75,7 @@ namespace renbeRen.AudioAnalysis
                 {
                     // Analyzer mode shows the RTA view, and every other mode shows the microphone
                     // view.
-                    EQPanel.displayMode = audioAnalysis.rtaMode == RTAMode.ANALYZER ? DisplayMode.RTA : DisplayMode.MIC;
+                    EQPanel.displayMode = audioAnalysis.rtaMode == RTAMode.Spectrum ? DisplayMode.RTA_SPECTRUM : DisplayMode.RTA_TRANSFER;
 
                     // The label is read back from isON, so it reflects the state Resume actually
                     // left.

@@ -288,7 +288,7 @@ namespace renbeRen.AudioAnalysis
         {
             if (rta_is_open && _sp_input_data_is_valid)
             {
-                if (octave._scale == OctaveScale.NONE)
+                if (octave._scale == SpectrumScale.Log)
                 {
                     InitKeyFreqPoint();
                     GenKeySpectrumPoints();
@@ -309,7 +309,7 @@ namespace renbeRen.AudioAnalysis
         {
             if (refTrace._isShowSpectrum)
             {
-                if (octave._scale == OctaveScale.NONE)
+                if (octave._scale == SpectrumScale.Log)
                 {
                     InitRefTraceKeyFreqPoint(refTrace.spGroups);
                     GenRefTraceKeySpectrumPoints();
@@ -1337,7 +1337,7 @@ namespace renbeRen.AudioAnalysis
                 return;
             }
 
-            if (octave._scale == OctaveScale.NONE)
+            if (octave._scale == SpectrumScale.Log)
             {
                 DrawSpectrumMap(g);
 
@@ -1398,7 +1398,7 @@ namespace renbeRen.AudioAnalysis
                 return;
             }
 
-            if (octave._scale == OctaveScale.NONE)
+            if (octave._scale == SpectrumScale.Log)
             {
                 DrawSpectrumTraceMap(g);
 
@@ -1620,7 +1620,7 @@ namespace renbeRen.AudioAnalysis
                 return;
             }
 
-            if (octave._scale == OctaveScale.NONE)
+            if (octave._scale == SpectrumScale.Log)
             {
                 DrawSpectrumMapCursorData(g, top);
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FFTW;
-using Convolution;
 using renbeRen.AudioAnalysis;
 
 namespace renbeRen.AudioAnalysis

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using renbeRen.solvaTor;
 using renbeRen.solvaTor.Controls;
 using renleTec;
+using renbeRen.Gui;
 
 using System.Threading;
 
@@ -87,7 +88,7 @@ namespace renbeRen.AudioAnalysis {
             }
             this.cmbSamplingRate.SelectedIndex = AudioAnalysis.audioParam.sf_index;
 
-            if (AudioAnalysis.audioParam.sa_index == (int)SamplingAccuracy.Bit16)
+            if (AudioAnalysis.audioParam.sa_index == (int)SamplingAccuracy.SamplingAccuracy_16Bit)
                 rdo16Bit.Check();
             else 
                 rdo24Bit.Check();
@@ -466,7 +467,7 @@ namespace renbeRen.AudioAnalysis {
 
             AudioAnalysis.audioParam.inputDeviceDescription = selectedDevice.description;
             AudioAnalysis.audioParam.samplingFreq = selectedSampleFreq;
-            AudioAnalysis.audioParam.samplingAccuracy = (selectedSampleAccuracy == SamplingAccuracy.Bit16 ? (short)16 : (short)24);
+            AudioAnalysis.audioParam.samplingAccuracy = (selectedSampleAccuracy == SamplingAccuracy.SamplingAccuracy_16Bit ? (short)16 : (short)24);
             if (audioAnalysis._audioOutput.isPlaying && AudioAnalysis.audioParam.output_signal_type == OutputSignalType.PinkSweep) {
                 AudioAnalysis.audioParam.input_signal = InputSignal.Sweep;
             } else {

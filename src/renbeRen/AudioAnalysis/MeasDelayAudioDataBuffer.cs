@@ -154,7 +154,7 @@ namespace renbeRen.AudioAnalysis
             // Each call returns a new array, so callers can window or transform it without
             // changing the stored capture.
             double[] data = new double[_fftSize];
-            double[] audio = channel == AudioChannel.LeftChannel? _audioDataBuffer.left : _audioDataBuffer.right;
+            double[] audio = channel == AudioChannel.LeftCh? _audioDataBuffer.left : _audioDataBuffer.right;
             Array.Copy(audio, beginIndex, data, 0, _fftSize);
 
             return data;

@@ -127,7 +127,7 @@ namespace renbeRen.AudioAnalysis
             if (_scale != sacle)
             {
                 _scale = sacle;
-                if (_scale != SpectrumScale.Linear)
+                if (_scale != SpectrumScale.Log)
                 {
                     _entity = OctaveFactory.CreateOctave(_scale);
                 }

@@ -10,7 +10,6 @@
  */
 using System;
 using FFTW;
-using solneRo;
 using System.Threading;
 
 namespace renbeRen.AudioAnalysis
@@ -237,7 +236,7 @@ namespace renbeRen.AudioAnalysis
                 // The flag is cleared only after the new plan is in place.
                 isUpdateFFTPlan = false;
             }
-            if (_rtaMode == RTAMode.Amplitude)
+            if (_rtaMode == RTAMode.Spectrum)
             {
                 //计算FFT方案
                 currStereoFFT.DoFFT(inputSignal, 0);

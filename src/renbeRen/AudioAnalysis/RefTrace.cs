@@ -18,7 +18,7 @@ namespace renbeRen.AudioAnalysis
         public int sample_accuracy = 16;
         public int fft_size = 32768;   //fft点数
         public float delay_time = 0;  //延迟时间
-        public FFTSize rtaFFTSize = FFTSize.FFTSize4096;
+        public FFTSize rtaFFTSize = FFTSize.FFTSize32K;
         public WindowFunction window;  //窗函数类型
 
         public string comment = string.Empty;
@@ -29,8 +29,8 @@ namespace renbeRen.AudioAnalysis
             sample_accuracy = param.samplingAccuracy;
             fft_size = param.fftSize;
             rtaFFTSize = param.rtaFFTSize;
-            window = (param.input_signal == AudioChannel.Left)
-                    ? param.sp_window : WindowFunction.RectangleWindow;
+            window = (param.input_signal == InputSignal.Normal)
+                    ? param.rta_window : WindowFunction.RectangleWindow;
         }
 
         public virtual void Reset()
@@ -90,7 +90,7 @@ namespace renbeRen.AudioAnalysis
             if (isValid)
             {
                 string str = base.ToString();
-                str += NewLine + resource._strDict["Channel"] + ((chan == AudioChannel.Left) ? resource._strDict["LeftCh"] : resource._strDict["RightCh"]);
+                str += NewLine + resource._strDict["Channel"] + ((chan == AudioChannel.LeftCh) ? resource._strDict["LeftCh"] : resource._strDict["RightCh"]);
                 str += NewLine + resource._strDict["Comment"] + comment;
                 return str;
             }

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using renbeRen.solvaTor.Controls;
+using renbeRen.AudioAnalysis;
 
 namespace renbeRen.Gui
 {

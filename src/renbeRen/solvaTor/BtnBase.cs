@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using renbeRen.solvaTor;
+using renbeRen.AudioAnalysis;
 
 namespace renbeRen.solvaTor
 {

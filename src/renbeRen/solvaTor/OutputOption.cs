@@ -24,9 +24,9 @@ namespace renbeRen.solvaTor
             set
             {
                 _workMode = value;
-                // Every lmWorkMode value other than GARDENIA_Auto counts as manual, so the presets are
+                // Every lmWorkMode value other than Auto counts as manual, so the presets are
                 // enabled for all of them.
-                if (_workMode == lmWorkMode.GARDENIA_Auto)
+                if (_workMode == lmWorkMode.Auto)
                 {
                     radioButtonAuto.Checked = true;
                     radioButtonSing.Enabled = false;

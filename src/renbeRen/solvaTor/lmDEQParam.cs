@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Design;
 
-using lmComm.lmCommProtocol;
 using norviNo;
 using renleTec;
 using renbeRen.solvaTor.Controls;

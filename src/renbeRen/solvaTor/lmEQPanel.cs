@@ -998,7 +998,7 @@ namespace renbeRen.solvaTor
         {
             UpdatePointPos(pt);
 
-            if (pt.type == lmPointBase.lmSetPointType.eqpoint)
+            if (pt.type == lmPointType.EQ)
             {
                 lmEQData.CalcEQCurve(pt);
             }
@@ -1414,7 +1414,7 @@ namespace renbeRen.solvaTor
         void UpdatePointPos(lmPointBase pt)
         {
             PointF center = new PointF();
-            if (pt.type == lmPointBase.lmSetPointType.eqpoint)
+            if (pt.type == lmPointType.EQ)
             {
                 center.X = CalcXFreq2Panel(pt.EQ.freq);
                 center.Y = CalcYGain2Panle(pt.EQ.gain);

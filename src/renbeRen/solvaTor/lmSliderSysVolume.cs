@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using renbeRen.solvaTor.Controls;
-using renbeRen.norviNo;
+using norviNo;
 
 namespace renbeRen.solvaTor
 {

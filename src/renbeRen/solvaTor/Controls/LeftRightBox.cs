@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using renbeRen.norviNo;
+using norviNo;
 
 namespace renbeRen.solvaTor.Controls
 {

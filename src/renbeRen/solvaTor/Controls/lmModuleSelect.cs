@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 using renbeRen.Properties;
-using renbeRen.renleTec;
+using renleTec;
 
 namespace renbeRen.solvaTor.Controls
 {

@@ -5,6 +5,7 @@
 using System.ComponentModel;
 using lmEQ;
 using System;
+using System.Windows.Forms;
 
 namespace renbeRen.solvaTor.Controls
 {
@@ -20,6 +21,27 @@ namespace renbeRen.solvaTor.Controls
         protected override float Preprocess(float val)
         {
             return (float)Math.Round(val, 1, MidpointRounding.AwayFromZero);
+        }
+
+        /// <summary>
+        /// Left and Right are swallowed here. Because the base handling is skipped, they never
+        /// reach the parent panel either, so the arrows do not step frequency while the gain box
+        /// has focus.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData ==  Keys.Left)
+            {
+                return true;
+            }
+            else
+                if (keyData == Keys.Right)
+                {
+                    return true;
+                }
+
+            return base.ProcessCmdKey(ref msg, keyData);
+
         }
     }
 }

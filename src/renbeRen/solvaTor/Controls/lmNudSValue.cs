@@ -7,10 +7,7 @@ using System.Windows.Forms;
 using System.Security.Permissions;
 using System.Drawing.Design;
 using System.ComponentModel;
-using renbeRen.lmEQ;
-using renbeRen.lmDevice;
-using renbeRen.lmSystem;
-using renbeRen.lmClient;
+using lmEQ;
 
 namespace renbeRen.solvaTor.Controls {
     [ToolboxItem(true)]

@@ -13,16 +13,6 @@ using renbeRen.Properties;
 
 namespace renbeRen.solvaTor.Controls
 {
-    /// <summary>
-    /// BoxText draws the circle first and the text after it; TextBox draws the text first and the
-    /// circle after it.
-    /// </summary>
-    public enum DisplayOrder
-    {
-        BoxText,
-        TextBox
-    }
-
     [ToolboxBitmap(typeof(RadioButton))]
     public class lmRdoButton : lmRadioButton
     {

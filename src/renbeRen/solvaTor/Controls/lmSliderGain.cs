@@ -12,12 +12,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using renbeRen.lmEQ;
-using renbeRen.lmDevice;
-using renbeRen.lmSystem;
-using renbeRen.lmClient;
+using lmEQ;
 using System.Drawing.Drawing2D;
-using renbeRen.norviNo;
+using norviNo;
 using renbeRen.Properties;
 
 //-24 12

@@ -1,0 +1,8 @@
+namespace norviNo
+{
+    public enum lmSwitchState
+    {
+        Off = 0,
+        On = 1
+    }
+}
