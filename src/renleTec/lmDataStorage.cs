@@ -1,0 +1,139 @@
+/*
+ * Saves the whole data set of lmModules to an XML backup file and loads it back. Each of the modules
+ * 0-9 is kept as the data block that GetWriteModuleCmd sends to the device, written as hex, and is
+ * read back through the protocol's own module parsers, which fill the model through the setters that
+ * only store. The system values are kept as attributes and loaded through the xxx_ setters, then
+ * ConstraintParamFromFile brings the volumes in range. Nothing is sent to the device here.
+ *
+ *   <Data model="H6">
+ *     <Module index="0" data="0100..."/> ... <Module index="9" data="..."/>
+ *     <System musicStartVolume=".." ... />
+ *     <ModeName index="0" value=".."/> ...
+ *   </Data>
+ */
+using System;
+using System.IO;
+using System.Xml;
+
+using lmComm;
+
+namespace renleTec
+{
+    public static class lmDataStorage
+    {
+        private const int WriteDataStart = 8;   // FC 32 LEN A7 0A 0F m 00 <data> CS
+        private const int ReadDataStart = 6;    // FC 32 LEN A0 m 00 <data> CS
+        private const byte ReadCmd = 0xA0;
+
+        public static void Save(string fileName)
+        {
+            lmModules modules = lmModules.GetInstance();
+            lmSystemModule system = modules.system;
+            XmlDocument doc = new XmlDocument();
+            XmlElement root = doc.CreateElement("Data");
+            root.SetAttribute("model", lmModules.model);
+            doc.AppendChild(root);
+            foreach (int index in modules.nonSystemModules)
+            {
+                byte[] cmd = lmCommProtocol.GetWriteModuleCmd(index);
+                XmlElement module = doc.CreateElement("Module");
+                module.SetAttribute("index", index.ToString());
+                module.SetAttribute("data", BitConverter.ToString(cmd, WriteDataStart, cmd.Length - WriteDataStart - 1).Replace("-", ""));
+                root.AppendChild(module);
+            }
+            XmlElement sys = doc.CreateElement("System");
+            sys.SetAttribute("musicStartVolume", system._musicStartVolume.ToString());
+            sys.SetAttribute("musicMaxVolume", system._musicMaxVolume.ToString());
+            sys.SetAttribute("micStartVolume", system._micStartVolume.ToString());
+            sys.SetAttribute("micMaxVolume", system._micMaxVolume.ToString());
+            sys.SetAttribute("effectStartVolume", system._effectStartVolume.ToString());
+            sys.SetAttribute("effectMaxVolume", system._effectMaxVolume.ToString());
+            sys.SetAttribute("musicVolume", system._musicVolume.ToString());
+            sys.SetAttribute("micVolume", system._micVolume.ToString());
+            sys.SetAttribute("effectVolume", system._effectVolume.ToString());
+            sys.SetAttribute("musicInputGain", lmSystemModule.MusicInputGain2Short(system._musicInputGain).ToString());
+            sys.SetAttribute("musicInputPort", lmSystemModule.MusicInputPort2Short(system._musicInputPort).ToString());
+            sys.SetAttribute("autoLockKeyboard", system._isAutoLockKeyboard.ToString());
+            sys.SetAttribute("enableRemote", system._isEnableRemote.ToString());
+            root.AppendChild(sys);
+            for (short i = 0; i < lmSystemModule.DEVICE_MODE_NUMBER; i++)
+            {
+                XmlElement name = doc.CreateElement("ModeName");
+                name.SetAttribute("index", i.ToString());
+                name.SetAttribute("value", system.GetDeviceModeNmae(i));
+                root.AppendChild(name);
+            }
+            doc.Save(fileName);
+        }
+
+        public static bool Load(string fileName, out string message)
+        {
+            evteRia resource = evteRia.GetInstance();
+            message = string.Empty;
+            if (!File.Exists(fileName))
+            {
+                message = resource._strDict[evteRia.FileIsNotExist];
+                return false;
+            }
+            try
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.Load(fileName);
+                XmlElement root = doc.DocumentElement;
+                if (root.GetAttribute("model") != lmModules.model)
+                {
+                    message = resource._strDict[evteRia.FileInconsistent];
+                    return false;
+                }
+                lmModules modules = lmModules.GetInstance();
+                foreach (XmlElement module in root.SelectNodes("Module"))
+                {
+                    byte index = byte.Parse(module.GetAttribute("index"));
+                    string hex = module.GetAttribute("data");
+                    byte[] buffer = new byte[ReadDataStart + hex.Length / 2 + 1];
+                    buffer[2] = (byte)(buffer.Length - 3);
+                    buffer[3] = ReadCmd;
+                    buffer[4] = index;
+                    for (int i = 0; i < hex.Length / 2; i++)
+                    {
+                        buffer[ReadDataStart + i] = Convert.ToByte(hex.Substring(2 * i, 2), 16);
+                    }
+                    if (index == modules.musicDEQ.ModuleIndex || index == modules.micDEQ.ModuleIndex)
+                    {
+                        lmCommProtocol.ParseDEQModuleData(buffer);
+                    }
+                    else
+                    {
+                        lmCommProtocol.ParseModuleData(buffer);
+                    }
+                }
+                lmSystemModule system = modules.system;
+                XmlElement sys = (XmlElement)root.SelectSingleNode("System");
+                system.musicMaxVolume_ = short.Parse(sys.GetAttribute("musicMaxVolume"));
+                system.micMaxVolume_ = short.Parse(sys.GetAttribute("micMaxVolume"));
+                system.effectMaxVolume_ = short.Parse(sys.GetAttribute("effectMaxVolume"));
+                system.musicStartVolume_ = short.Parse(sys.GetAttribute("musicStartVolume"));
+                system.micStartVolume_ = short.Parse(sys.GetAttribute("micStartVolume"));
+                system.effectStartVolume_ = short.Parse(sys.GetAttribute("effectStartVolume"));
+                system.musicVolume_ = short.Parse(sys.GetAttribute("musicVolume"));
+                system.micVolume_ = short.Parse(sys.GetAttribute("micVolume"));
+                system.effectVolume_ = short.Parse(sys.GetAttribute("effectVolume"));
+                system._musicInputGain = lmSystemModule.short2Gain(short.Parse(sys.GetAttribute("musicInputGain")));
+                system._musicInputPort = lmSystemModule.short2Port(short.Parse(sys.GetAttribute("musicInputPort")));
+                system._isAutoLockKeyboard = bool.Parse(sys.GetAttribute("autoLockKeyboard"));
+                system._isEnableRemote = bool.Parse(sys.GetAttribute("enableRemote"));
+                foreach (XmlElement name in root.SelectNodes("ModeName"))
+                {
+                    system._deviceModeNames[int.Parse(name.GetAttribute("index"))] = name.GetAttribute("value");
+                }
+                system.ConstraintParamFromFile();
+                return true;
+            }
+            catch (Exception)
+            {
+                message = resource._strDict[evteRia.LoadFileException];
+                return false;
+            }
+        }
+    }
+}
