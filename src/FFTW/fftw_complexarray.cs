@@ -41,6 +41,7 @@ namespace FFTW
             this.length = length;
             // Two doubles per element, e.g. 256 complex values take 4096 bytes.
             handle = fftw.malloc( this.length * sizeof( double ) * 2 );
+            SetZeroData();
             return;
         }
 

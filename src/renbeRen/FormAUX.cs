@@ -106,7 +106,7 @@ namespace renbeRen
             get
             {
                 return object.ReferenceEquals(_aux, lmModules.GetInstance().aux1) ?
-                    lmModules.GetInstance().aux2 : lmModules.GetInstance().aux1;
+                    (renleTec.lmAUX)lmModules.GetInstance().aux2 : lmModules.GetInstance().aux1;
             }
         }
 

@@ -1073,7 +1073,7 @@ namespace renbeRen.AudioAnalysis
                 }
                 else
                 {
-                    endIndex = keyFreqIndex.Count;
+                    endIndex = Math.Min((int)Math.Ceiling(MaxFreq / fr), data.Length);
                 }
 
 

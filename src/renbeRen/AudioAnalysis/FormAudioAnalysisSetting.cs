@@ -885,16 +885,9 @@ namespace renbeRen.AudioAnalysis {
         }
 
         private FFTSize GetCurrFFTSizeFromUI() {
-            switch (cmbFFTSize.SelectedIndex) {
-                case 0:
-                    return FFTSize.FFTSize32K;
-                case 1:
-                    return FFTSize.FFTSize16K;
-                case 2:
-                    return FFTSize.FFTSize8K;
-                default:
-                    return FFTSize.FFTSize32K;
-            }
+            if (cmbFFTSize.SelectedValue is FFTSize)
+                return (FFTSize)cmbFFTSize.SelectedValue;
+            return FFTSize.FFTSize32K;
         }
 
         private void btnRefreshDevice_Click(object sender, EventArgs e) {

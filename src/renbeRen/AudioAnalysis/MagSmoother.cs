@@ -111,10 +111,10 @@ namespace renbeRen.AudioAnalysis
 			{
 				out_data[i] = (in_data[i - 4] + in_data[i - 3] + in_data[i - 2] + in_data[i - 1] + in_data[i] + in_data[i + 1] + in_data[i + 2] + in_data[i + 3] + in_data[i + 4]) / 9.0;
 			}
-			out_data[N - 4] = (8.0 * in_data[N - 1] + 11.0 * in_data[N - 2] + 14.0 * in_data[N - 3] + 17.0 * in_data[N - 4] + 20.0 * in_data[N - 5] + 23.0 * in_data[N - 6] + 26.0 * in_data[N - 7] + 29.0 * in_data[N - 8] + 32.0 * in_data[N - 9]) / 180.0;
-			out_data[N - 3] = (-2.0 * in_data[N - 1] + in_data[N - 2] + 4.0 * in_data[N - 3] + 7.0 * in_data[N - 4] + 10.0 * in_data[N - 5] + 13.0 * in_data[N - 6] + 16.0 * in_data[N - 7] + 19.0 * in_data[N - 8] + 22.0 * in_data[N - 9]) / 90.0;
-			out_data[N - 2] = (-16.0 * in_data[N - 1] - 7.0 * in_data[N - 2] + 2.0 * in_data[N - 3] + 11.0 * in_data[N - 4] + 20.0 * in_data[N - 5] + 29.0 * in_data[N - 6] + 38.0 * in_data[N - 7] + 47.0 * in_data[N - 8] + 56.0 * in_data[N - 9]) / 180.0;
-			out_data[N - 1] = (-7.0 * in_data[N - 1] - 4.0 * in_data[N - 2] - in_data[N - 3] + 2.0 * in_data[N - 4] + 5.0 * in_data[N - 5] + 8.0 * in_data[N - 6] + 11.0 * in_data[N - 7] + 14.0 * in_data[N - 8] + 17.0 * in_data[N - 9]) / 45.0;
+			out_data[N - 4] = (32.0 * in_data[N - 1] + 29.0 * in_data[N - 2] + 26.0 * in_data[N - 3] + 23.0 * in_data[N - 4] + 20.0 * in_data[N - 5] + 17.0 * in_data[N - 6] + 14.0 * in_data[N - 7] + 11.0 * in_data[N - 8] + 8.0 * in_data[N - 9]) / 180.0;
+			out_data[N - 3] = (22.0 * in_data[N - 1] + 19.0 * in_data[N - 2] + 16.0 * in_data[N - 3] + 13.0 * in_data[N - 4] + 10.0 * in_data[N - 5] + 7.0 * in_data[N - 6] + 4.0 * in_data[N - 7] + in_data[N - 8] - 2.0 * in_data[N - 9]) / 90.0;
+			out_data[N - 2] = (56.0 * in_data[N - 1] + 47.0 * in_data[N - 2] + 38.0 * in_data[N - 3] + 29.0 * in_data[N - 4] + 20.0 * in_data[N - 5] + 11.0 * in_data[N - 6] + 2.0 * in_data[N - 7] - 7.0 * in_data[N - 8] - 16.0 * in_data[N - 9]) / 180.0;
+			out_data[N - 1] = (17.0 * in_data[N - 1] + 14.0 * in_data[N - 2] + 11.0 * in_data[N - 3] + 8.0 * in_data[N - 4] + 5.0 * in_data[N - 5] + 2.0 * in_data[N - 6] - in_data[N - 7] - 4.0 * in_data[N - 8] - 7.0 * in_data[N - 9]) / 45.0;
 		}
 	}
 }

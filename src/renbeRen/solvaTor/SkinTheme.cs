@@ -125,6 +125,44 @@ namespace renbeRen.solvaTor
     }
 
     /// <summary>
+    /// Holds the colour settings of ISkinTheme; the constructor calls InitSkinTheme, so a theme
+    /// that overrides it has its values in place as soon as it is built.
+    /// </summary>
+    public abstract class SkinTheme : ISkinTheme
+    {
+        protected SkinTheme()
+        {
+            InitSkinTheme();
+        }
+
+        public virtual void InitSkinTheme()
+        {
+        }
+
+        public EnumTheme ThemeStyle { get; set; }
+        public string ThemeName { get; set; }
+        public bool BackGroundImageEnable { get; set; }
+        public float BackGroundImageOpacity { get; set; }
+        public Color BaseColor { get; set; }
+        public Color BorderColor { get; set; }
+        public Color InnerBorderColor { get; set; }
+        public Color OuterBorderColor { get; set; }
+        public GradientColor DefaultControlColor { get; set; }
+        public GradientColor HeightLightControlColor { get; set; }
+        public GradientColor FocusedControlColor { get; set; }
+        public Color UselessColor { get; set; }
+        public GradientColor CaptionColor { get; set; }
+        public Color ThemeColor { get; set; }
+        public Color CaptionFontColor { get; set; }
+        public GradientColor ControlBoxDefaultColor { get; set; }
+        public GradientColor ControlBoxHeightLightColor { get; set; }
+        public GradientColor ControlBoxPressedColor { get; set; }
+        public GradientColor CloseBoxHeightLightColor { get; set; }
+        public GradientColor CloseBoxPressedColor { get; set; }
+        public Color ControlBoxFlagColor { get; set; }
+    }
+
+    /// <summary>
     /// SkinManager returns this theme to every caller; this class assigns its values only in
     /// InitSkinTheme, not in its empty constructor.
     /// </summary>
