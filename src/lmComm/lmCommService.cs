@@ -441,6 +441,7 @@ namespace lmComm
             if (!isOk)
             {
                 OutputInfo(resource._strDict["CallDeviceModeFailed"]);
+                isConnected = false;
                 ConnectEnd(false);
                 threadIsRun = false;
                 return;

@@ -122,6 +122,10 @@ namespace renleTec
 
         private const string DelayAttr = "delay";
 
+        private const string DeviceNode = "Device";
+        private const string IPAddressAttr = "ip";
+        private const string PortAttr = "port";
+
         /// <summary>
         /// 从文件中加载配置项。
         /// </summary>
@@ -205,6 +209,13 @@ namespace renleTec
 
                                     if (Single.TryParse(delayAttr, out tempFloat)) ap.delay = tempFloat;
                                 }
+                                else if (node.Name == DeviceNode)
+                                {
+                                    System.Net.IPAddress ip;
+                                    if (System.Net.IPAddress.TryParse(node.GetAttribute(IPAddressAttr), out ip)) lmComm.lmTCPClient.remoteIpAddress = ip;
+                                    int port = 0;
+                                    if (Int32.TryParse(node.GetAttribute(PortAttr), out port)) lmComm.lmTCPClient.remotePort = port;
+                                }
                             }
                         }
                     }
@@ -267,6 +278,11 @@ namespace renleTec
                 elm.SetAttribute(OutputSignalTypeAttr, ap.output_signal_type_index.ToString());
 
                 elm.SetAttribute(DelayAttr, ap.delay.ToString("0.00"));
+
+                elm = doc.CreateElement(DeviceNode);
+                rootElm.AppendChild(elm);
+                elm.SetAttribute(IPAddressAttr, lmComm.lmTCPClient.remoteIpAddress.ToString());
+                elm.SetAttribute(PortAttr, lmComm.lmTCPClient.remotePort.ToString());
 
                 string path = lmDirectory.configPath;
 

@@ -1,7 +1,7 @@
 /*
  * Stands for the DSP device. Usage: Device.exe <tcpPort> [serialPath]
  * Serves the device protocol on 127.0.0.1:<tcpPort> (0 picks a free port; the first line printed
- * names it) and, when given a path, on that serial line at 57600 8N1 (e.g. a socat pty end).
+ * names it) and, when given a path, on that serial line (a raw socat pty end; no line settings).
  * One memory, shared by every connection: the ten module blocks, the system values, both
  * passwords, the device ID and the nine mode names. Reads are answered from it; writes are stored
  * and acknowledged FE BB. One line is printed per frame received, telling what was read or stored.
@@ -11,7 +11,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Ports;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -33,10 +32,9 @@ static class Device
         Console.WriteLine("listening on 127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
         if (args.Length > 1)
         {
-            SerialPort port = new SerialPort(args[1], 57600, Parity.None, 8, StopBits.One);
-            port.Open();
+            // Opened as a plain file: Mono's SerialPort fails on a pseudo-terminal (no modem lines).
+            Start(new FileStream(args[1], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1));
             Console.WriteLine("serial " + args[1]);
-            Start(port.BaseStream);
         }
         while (true)
         {
