@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using renbeRen;
 using renbeRen.solvaTor;
@@ -15,17 +13,6 @@ namespace H6.Tests
     [Collection("Device")]
     public class OutputPagesTests
     {
-        static void OnSta(Action action)
-        {
-            Exception error = null;
-            var thread = new Thread(() => { try { action(); } catch (Exception e) { error = e; } });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (error != null)
-                throw new Exception("STA thread failed", error);
-        }
-
         static T Field<T>(object owner, string name)
         {
             for (Type t = owner.GetType(); t != null; t = t.BaseType)
@@ -62,20 +49,17 @@ namespace H6.Tests
             lmModules modules = lmModules.GetInstance();
             short mainDelay = modules.mainOutput._leftChDelay, surDelay = modules.surOutput._leftChDelay;
             lmEQControlMode mainCm = modules.mainOutput._cm, surCm = modules.surOutput._cm;
+            Ui.NewStartFolder();
             try
             {
-                OnSta(() =>
+                Ui.Run(() =>
                 {
-                    string dir = Path.Combine(Path.GetTempPath(), "h6-output-" + Guid.NewGuid().ToString("N"));
-                    Directory.CreateDirectory(dir);
-                    Program.startupPath = dir + Path.DirectorySeparatorChar;
                     using (var main = new FormMain())
                     {
                         AnswerBoxes(DialogResult.OK, () =>
                         {
                             main.Show();
                             var select = Field<renbeRen.solvaTor.Controls.lmModuleSelect>(main, "lmModuleSelect");
-
                             select.SelectedIndex = (int)FormMain.lmDispItem.MainOutput;
                             Application.DoEvents();
                             FormOutput mainPage = Field<FormOutput>(main, "formMainOutput");
@@ -117,11 +101,11 @@ namespace H6.Tests
             system._systemAuthorityPassword = lmComm.lmCommProtocol.lmPassword2Binary("000000");
             try
             {
-                OnSta(() =>
+                Ui.Run(() =>
                 {
                     using (var dialog = new FormModifyPassword(PasswordType.KeyboardLock))
                     {
-                        dialog.Show();
+                        AnswerBoxes(DialogResult.OK, () => dialog.Show());
                         Func<string, string, string, List<string>> submit = (oldPwd, newPwd, confirm) =>
                         {
                             Field<TextBox>(dialog, "textBoxOld").Text = oldPwd;
@@ -143,7 +127,7 @@ namespace H6.Tests
                     }
                     using (var dialog = new FormModifyPassword(PasswordType.SystemAuthority))
                     {
-                        dialog.Show();
+                        AnswerBoxes(DialogResult.OK, () => dialog.Show());
                         Field<TextBox>(dialog, "textBoxOld").Text = "000000";
                         Field<TextBox>(dialog, "textBoxNew").Text = Field<TextBox>(dialog, "textBoxConfirm").Text = "1234";
                         Assert.Equal(new[] { string.Format(text[evteRia.PasswordLengthShouldBe6], 6) },
