@@ -1,4 +1,13 @@
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using lmComm;
+using renbeRen;
+using renbeRen.solvaTor.Controls;
 using renleTec;
 using Xunit;
 
@@ -55,6 +64,66 @@ namespace H6.Tests
             File.WriteAllText(damaged, "<Data model=\"H6\"><Module index=\"0\" data=\"zz");
             Assert.False(lmDataStorage.Load(damaged, out message));
             Assert.Equal(texts[evteRia.LoadFileException], message);
+        }
+    
+        [Fact]
+        public void SaveAndLoadFromTheSystemPageWriteTheBackupToTheDevice()
+        {
+            Ui.NewStartFolder();
+            belreVex.GetInstance();
+            lmCommService svc = lmCommService.GetInstance();
+            lmModules modules = lmModules.GetInstance();
+            using (DeviceStandIn device = new DeviceStandIn())
+            {
+                lmTCPClient.remoteIpAddress = IPAddress.Loopback;
+                lmTCPClient.remotePort = device.Port;
+                foreach (string name in new[] { "_connectEnd", "_offline", "_outputInfo" })
+                    typeof(lmCommService).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(svc, null);
+                byte[] saved = null;
+                Ui.Run(() =>
+                {
+                    var form = new FormMain();
+                    form.Show();
+                    Field<Button>(form, "btnConnect").PerformClick();
+                    Pump(() => svc.deviceIsConnected && !Busy(svc));
+                    Field<lmModuleSelect>(form, "lmModuleSelect").SelectedIndex = (int)FormMain.lmDispItem.System;
+                    var page = Field<FormSystem>(form, "formSystem");
+
+                    modules.mainOutput.leftChDelay_ = 200;
+                    saved = lmCommProtocol.GetWriteModuleCmd(6);
+                    Field<TextBox>(page, "textBoxFileName").Text = "backup";
+                    Field<Button>(page, "btnSave").PerformClick();
+                    Assert.Contains(Field<DataGridView>(page, "dgvFile").Rows.Cast<DataGridViewRow>(), r => "backup".Equals(r.Cells[1].Value));
+
+                    modules.mainOutput.leftChDelay_ = 1;
+                    Field<Button>(page, "btnLoad").PerformClick();
+                    Pump(() => !Busy(svc) && device.Module(6).SequenceEqual(saved.Skip(8).Take(saved.Length - 9)));
+                    form.Close();
+                });
+                Assert.Equal(200, modules.mainOutput._leftChDelay);
+                Assert.Equal(saved.Skip(8).Take(saved.Length - 9), device.Module(6));
+            }
+            svc.Disconnect();
+        }
+
+        static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        static bool Busy(lmCommService svc)
+        {
+            return (bool)typeof(lmCommService).GetField("_threadIsRun", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(svc);
+        }
+
+        static void Pump(System.Func<bool> until)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!until() && watch.ElapsedMilliseconds < 30000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
         }
     }
 }
