@@ -63,7 +63,8 @@ namespace H6.Tests
                 bool? connected = null;
                 ManualResetEvent done = new ManualResetEvent(false);
                 // Main windows of earlier tests are gone; their handlers would throw on the connect thread.
-                typeof(lmCommService).GetField("_connectEnd", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(svc, null);
+                foreach (string name in new[] { "_connectEnd", "_offline", "_outputInfo" })
+                    typeof(lmCommService).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(svc, null);
                 svc.RegisterConnectEnd((ok, process) => { if (connected == null) { connected = ok; done.Set(); } });
                 svc.StartConnect();
                 Assert.True(done.WaitOne(30000));
