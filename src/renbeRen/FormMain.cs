@@ -881,7 +881,10 @@ namespace renbeRen
 
         private void Display(lmDispItem item)
         {
-            panelModule.Controls.Clear();
+            foreach (Control page in panelModule.Controls)
+            {
+                page.Hide();
+            }
 
             if (item != lmDispItem.System)
             {
@@ -998,6 +1001,7 @@ namespace renbeRen
                 EQPanel.ActiveEQ(formMusic.activeEQIndex);
             }
             panelModule.Controls.Add(formMusic);
+            formMusic.Show();
             formMusic.isActive = true;
 
             EQPanel.RegisterFilterChangeEventHandler(new EventHandler(formMusic.FilterChanged));
@@ -1018,6 +1022,7 @@ namespace renbeRen
                 EQPanel.ActiveEQ(formMusicDEQ.activeEQIndex);
             }
             panelModule.Controls.Add(formMusicDEQ);
+            formMusicDEQ.Show();
             formMusicDEQ.isActive = true;
         }
 
@@ -1055,6 +1060,7 @@ namespace renbeRen
                 }
             }
             panelModule.Controls.Add(formMIC);
+            formMIC.Show();
 
             EQPanel.RegisterFilterChangeEventHandler(new EventHandler(formMIC.FilterChanged));
         }
@@ -1093,6 +1099,7 @@ namespace renbeRen
                 EQPanel.ActiveEQ(formMICDEQ.activeEQIndex);
             }
             panelModule.Controls.Add(formMICDEQ);
+            formMICDEQ.Show();
             formMICDEQ.isActive = true;
         }
 
@@ -1130,6 +1137,7 @@ namespace renbeRen
             }
             formEffect.isActive = true;
             panelModule.Controls.Add(formEffect);
+            formEffect.Show();
 
             EQPanel.RegisterFilterChangeEventHandler(new EventHandler(formEffect.FilterChanged));
         }
@@ -1170,6 +1178,7 @@ namespace renbeRen
 
             formMainOutput.isActive = true;
             panelModule.Controls.Add(formMainOutput);
+            formMainOutput.Show();
 
             formMainOutput.RegisterFilterChangedHandler(EQPanel);
         }
@@ -1213,6 +1222,7 @@ namespace renbeRen
 
             formAUX1.isActive = true;
             panelModule.Controls.Add(formAUX1);
+            formAUX1.Show();
 
             formAUX1.RegisterFilterChangedHandler(EQPanel);
         }
@@ -1257,6 +1267,7 @@ namespace renbeRen
 
             formAUX2.isActive = true;
             panelModule.Controls.Add(formAUX2);
+            formAUX2.Show();
 
             formAUX2.RegisterFilterChangedHandler(EQPanel);
         }
@@ -1298,6 +1309,7 @@ namespace renbeRen
 
             formSUROutput.isActive = true;
             panelModule.Controls.Add(formSUROutput);
+            formSUROutput.Show();
 
             formSUROutput.RegisterFilterChangedHandler(EQPanel);
         }
@@ -1335,6 +1347,7 @@ namespace renbeRen
                 formSystem.InitUIFormData(true);
             }
             panelModule.Controls.Add(formSystem);
+            formSystem.Show();
         }
 
 

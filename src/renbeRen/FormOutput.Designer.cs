@@ -65,7 +65,7 @@ namespace renbeRen
             this.lmOutput21.BackColor = System.Drawing.Color.White;
             this.lmOutput21.cornerWidth = 115;
             this.lmOutput21.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.lmOutput21.isShowCorner = true;
+            this.lmOutput21.isShowCorner = false;
             this.lmOutput21.Location = new System.Drawing.Point(302, 4);
             this.lmOutput21.Name = "lmOutput21";
             this.lmOutput21.Size = new System.Drawing.Size(319, 253);

@@ -111,12 +111,12 @@ namespace H6.Tests
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
-        static bool Busy(lmCommService svc)
+        internal static bool Busy(lmCommService svc)
         {
             return (bool)typeof(lmCommService).GetField("_threadIsRun", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(svc);
         }
 
-        static void Pump(System.Func<bool> until)
+        internal static void Pump(System.Func<bool> until)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!until() && watch.ElapsedMilliseconds < 30000)

@@ -92,6 +92,49 @@ namespace H6.Tests
         }
 
         [Fact]
+        public void Pages_opened_again_keep_their_handlers_and_slider_limits()
+        {
+            Ui.NewStartFolder();
+            belreVex.GetInstance();
+            lmComm.lmCommService svc = lmComm.lmCommService.GetInstance();
+            foreach (string name in new[] { "_connectEnd", "_offline", "_outputInfo" })
+                typeof(lmComm.lmCommService).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(svc, null);
+            using (DeviceStandIn device = new DeviceStandIn())
+            {
+                lmComm.lmTCPClient.remoteIpAddress = System.Net.IPAddress.Loopback;
+                lmComm.lmTCPClient.remotePort = device.Port;
+                string aux1 = "module " + lmModules.GetInstance().aux1.ModuleIndex + " word ";
+                Func<int> aux1Writes = () => { lock (device.Lines) return device.Lines.Count(l => l.StartsWith(aux1)); };
+                Ui.Run(() =>
+                {
+                    using (var main = new FormMain())
+                    {
+                        main.Show();
+                        Field<Button>(main, "btnConnect").PerformClick();
+                        DataStorageTests.Pump(() => svc.deviceIsConnected && !DataStorageTests.Busy(svc));
+                        var select = Field<renbeRen.solvaTor.Controls.lmModuleSelect>(main, "lmModuleSelect");
+                        foreach (var item in new[] { FormMain.lmDispItem.System, FormMain.lmDispItem.AUX1, FormMain.lmDispItem.Music, FormMain.lmDispItem.System, FormMain.lmDispItem.AUX1 })
+                        {
+                            select.SelectedIndex = (int)item;
+                            Application.DoEvents();
+                        }
+                        var volumes = Field<renbeRen.solvaTor.lmVolMgt>(Field<FormSystem>(main, "formSystem"), "lmVolMgt1");
+                        Assert.Equal(82, volumes.lmSliderVol1.lmHSlider.Maximum);
+
+                        var delay = Field<renbeRen.solvaTor.lmDelay>(Field<FormAUX>(main, "formAUX1"), "lmDelay1").lmSliderTime1;
+                        Field<renbeRen.solvaTor.Controls.lmHSlider>(delay, "lmHSlider1").Value = 25;
+                        DataStorageTests.Pump(() => aux1Writes() > 0);
+                        System.Threading.Thread.Sleep(500);
+                        Application.DoEvents();
+                        Assert.Equal(1, aux1Writes());
+                        main.Close();
+                    }
+                });
+            }
+            svc.Disconnect();
+        }
+
+        [Fact]
         public void ModifyPassword_checks_old_length_and_match_then_sets_the_model()
         {
             lmSystemModule system = lmModules.GetInstance().system;

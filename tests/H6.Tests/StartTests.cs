@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -29,7 +30,7 @@ namespace H6.Tests
                     {
                         select.SelectedIndex = ((int)item + 1) % items.Length;
                         Application.DoEvents();
-                        shown[(FormMain.lmDispItem)select.SelectedIndex] = panel.Controls[0].GetType();
+                        shown[(FormMain.lmDispItem)select.SelectedIndex] = panel.Controls.Cast<Control>().Single(page => page.Visible).GetType();
                     }
                     form.Close();
                 };
