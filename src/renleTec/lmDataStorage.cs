@@ -1,17 +1,19 @@
 /*
- * Saves the whole data set of lmModules to an XML backup file and loads it back. Each of the modules
- * 0-9 is kept as the data block that GetWriteModuleCmd sends to the device, written as hex, and is
- * read back through the protocol's own module parsers, which fill the model through the setters that
- * only store. The system values are kept as attributes and loaded through the xxx_ setters, then
- * ConstraintParamFromFile brings the volumes in range. Nothing is sent to the device here.
+ * Saves to an XML backup file what "Upload Data to Device" (StartDownloadData2Device) writes, and loads
+ * it back. Each of the modules 0-9 is kept as the data block that GetWriteModuleCmd sends to the
+ * device, written as hex, and is read back through the protocol's own module parsers, which fill the
+ * model through the setters that only store. The nine volume values are kept as attributes and loaded
+ * through the xxx_ setters, then ConstraintParamFromFile brings the volumes in range. The whole file is
+ * read and parsed before the model is touched, so a refused file changes nothing. Nothing is sent to
+ * the device here.
  *
  *   <Data model="H6">
  *     <Module index="0" data="0100..."/> ... <Module index="9" data="..."/>
  *     <System musicStartVolume=".." ... />
- *     <ModeName index="0" value=".."/> ...
  *   </Data>
  */
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 
@@ -51,18 +53,7 @@ namespace renleTec
             sys.SetAttribute("musicVolume", system._musicVolume.ToString());
             sys.SetAttribute("micVolume", system._micVolume.ToString());
             sys.SetAttribute("effectVolume", system._effectVolume.ToString());
-            sys.SetAttribute("musicInputGain", lmSystemModule.MusicInputGain2Short(system._musicInputGain).ToString());
-            sys.SetAttribute("musicInputPort", lmSystemModule.MusicInputPort2Short(system._musicInputPort).ToString());
-            sys.SetAttribute("autoLockKeyboard", system._isAutoLockKeyboard.ToString());
-            sys.SetAttribute("enableRemote", system._isEnableRemote.ToString());
             root.AppendChild(sys);
-            for (short i = 0; i < lmSystemModule.DEVICE_MODE_NUMBER; i++)
-            {
-                XmlElement name = doc.CreateElement("ModeName");
-                name.SetAttribute("index", i.ToString());
-                name.SetAttribute("value", system.GetDeviceModeNmae(i));
-                root.AppendChild(name);
-            }
             doc.Save(fileName);
         }
 
@@ -85,7 +76,11 @@ namespace renleTec
                     message = resource._strDict[evteRia.FileInconsistent];
                     return false;
                 }
-                lmModules modules = lmModules.GetInstance();
+                XmlElement sys = (XmlElement)root.SelectSingleNode("System");
+                short musicMax = short.Parse(sys.GetAttribute("musicMaxVolume")), micMax = short.Parse(sys.GetAttribute("micMaxVolume")), effectMax = short.Parse(sys.GetAttribute("effectMaxVolume"));
+                short musicStart = short.Parse(sys.GetAttribute("musicStartVolume")), micStart = short.Parse(sys.GetAttribute("micStartVolume")), effectStart = short.Parse(sys.GetAttribute("effectStartVolume"));
+                short music = short.Parse(sys.GetAttribute("musicVolume")), mic = short.Parse(sys.GetAttribute("micVolume")), effect = short.Parse(sys.GetAttribute("effectVolume"));
+                List<byte[]> buffers = new List<byte[]>();
                 foreach (XmlElement module in root.SelectNodes("Module"))
                 {
                     byte index = byte.Parse(module.GetAttribute("index"));
@@ -98,7 +93,12 @@ namespace renleTec
                     {
                         buffer[ReadDataStart + i] = Convert.ToByte(hex.Substring(2 * i, 2), 16);
                     }
-                    if (index == modules.musicDEQ.ModuleIndex || index == modules.micDEQ.ModuleIndex)
+                    buffers.Add(buffer);
+                }
+                lmModules modules = lmModules.GetInstance();
+                foreach (byte[] buffer in buffers)
+                {
+                    if (buffer[4] == modules.musicDEQ.ModuleIndex || buffer[4] == modules.micDEQ.ModuleIndex)
                     {
                         lmCommProtocol.ParseDEQModuleData(buffer);
                     }
@@ -108,24 +108,15 @@ namespace renleTec
                     }
                 }
                 lmSystemModule system = modules.system;
-                XmlElement sys = (XmlElement)root.SelectSingleNode("System");
-                system.musicMaxVolume_ = short.Parse(sys.GetAttribute("musicMaxVolume"));
-                system.micMaxVolume_ = short.Parse(sys.GetAttribute("micMaxVolume"));
-                system.effectMaxVolume_ = short.Parse(sys.GetAttribute("effectMaxVolume"));
-                system.musicStartVolume_ = short.Parse(sys.GetAttribute("musicStartVolume"));
-                system.micStartVolume_ = short.Parse(sys.GetAttribute("micStartVolume"));
-                system.effectStartVolume_ = short.Parse(sys.GetAttribute("effectStartVolume"));
-                system.musicVolume_ = short.Parse(sys.GetAttribute("musicVolume"));
-                system.micVolume_ = short.Parse(sys.GetAttribute("micVolume"));
-                system.effectVolume_ = short.Parse(sys.GetAttribute("effectVolume"));
-                system._musicInputGain = lmSystemModule.short2Gain(short.Parse(sys.GetAttribute("musicInputGain")));
-                system._musicInputPort = lmSystemModule.short2Port(short.Parse(sys.GetAttribute("musicInputPort")));
-                system._isAutoLockKeyboard = bool.Parse(sys.GetAttribute("autoLockKeyboard"));
-                system._isEnableRemote = bool.Parse(sys.GetAttribute("enableRemote"));
-                foreach (XmlElement name in root.SelectNodes("ModeName"))
-                {
-                    system._deviceModeNames[int.Parse(name.GetAttribute("index"))] = name.GetAttribute("value");
-                }
+                system.musicMaxVolume_ = musicMax;
+                system.micMaxVolume_ = micMax;
+                system.effectMaxVolume_ = effectMax;
+                system.musicStartVolume_ = musicStart;
+                system.micStartVolume_ = micStart;
+                system.effectStartVolume_ = effectStart;
+                system.musicVolume_ = music;
+                system.micVolume_ = mic;
+                system.effectVolume_ = effect;
                 system.ConstraintParamFromFile();
                 return true;
             }

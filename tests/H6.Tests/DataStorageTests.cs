@@ -64,6 +64,17 @@ namespace H6.Tests
             File.WriteAllText(damaged, "<Data model=\"H6\"><Module index=\"0\" data=\"zz");
             Assert.False(lmDataStorage.Load(damaged, out message));
             Assert.Equal(texts[evteRia.LoadFileException], message);
+
+            // A file without its System element is refused before any module block reaches the model.
+            string noSystem = Path.Combine(dir, "nosystem.xml");
+            lmModules modules = lmModules.GetInstance();
+            modules.mainOutput.leftChDelay_ = 123;
+            lmDataStorage.Save(noSystem);
+            File.WriteAllText(noSystem, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(noSystem), "<System [^>]*/>", ""));
+            modules.mainOutput.leftChDelay_ = 1;
+            Assert.False(lmDataStorage.Load(noSystem, out message));
+            Assert.Equal(texts[evteRia.LoadFileException], message);
+            Assert.Equal(1, modules.mainOutput._leftChDelay);
         }
     
         [Fact]
