@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -52,6 +53,28 @@ namespace H6.Tests
             FindRunningThreads(renbeRen.AudioAnalysis.AudioAnalysis.GetInstance(), new HashSet<object>(), running);
             FindRunningThreads(lmComm.lmCommService.GetInstance(), new HashSet<object>(), running);
             Assert.Empty(running);
+        }
+
+        [Fact]
+        public void DraggingTheCaptionMovesTheMainWindowByThePointersOffset()
+        {
+            Ui.NewStartFolder();
+            Ui.Run(() =>
+            {
+                using (var form = new FormMain())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    var caption = (Control)Field(form, "lmCaption1");
+                    Point start = form.Location;
+                    Cursor.Position = caption.PointToScreen(new Point(200, 10));
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(caption, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 200, 10, 0) });
+                    Cursor.Position += new Size(30, 20);
+                    typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(caption, new object[] { new MouseEventArgs(MouseButtons.Left, 0, 230, 30, 0) });
+                    Assert.Equal(start + new Size(30, 20), form.Location);
+                    form.Close();
+                }
+            });
         }
 
         static object Field(object target, string name)

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
@@ -28,6 +29,7 @@ namespace renbeRen.solvaTor
         private Button btnMin;
 
         private FormMain mainForm;
+        private Point dragOffset;     // the pointer's offset from the main window at a left press
 
         public lmCaption()
         {
@@ -39,6 +41,8 @@ namespace renbeRen.solvaTor
         {
             this.MouseDown += new MouseEventHandler(lmCaption_MouseDown);
             labelCaption.MouseDown += new MouseEventHandler(lmCaption_MouseDown);
+            this.MouseMove += new MouseEventHandler(lmCaption_MouseMove);
+            labelCaption.MouseMove += new MouseEventHandler(lmCaption_MouseMove);
         }
 
         public override string Text
@@ -67,9 +71,19 @@ namespace renbeRen.solvaTor
         {
             if (mainForm != null)
             {
+                dragOffset = Cursor.Position - (Size)mainForm.Location;
                 // Simulate caption drag
                 ReleaseCapture();
                 SendMessage(this.mainForm.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
+            }
+        }
+
+        // Where the Windows calls above do nothing (Mono), the window follows the pointer here.
+        private void lmCaption_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (mainForm != null && e.Button == MouseButtons.Left)
+            {
+                mainForm.Location = Cursor.Position - (Size)dragOffset;
             }
         }
 
