@@ -252,13 +252,9 @@ namespace renbeRen.AudioAnalysis
         /// </summary>
         public void Stop()
         {
-            // Shutdown order: close the settings form, stop any playback, suspend the capture
-            // first and then the stages downstream of it, stop every thread, and finally save the
-            // reference traces.
-            if ( formFFTSetting != null )
-            {
-                formFFTSetting.ForceClose();
-            }
+            // Shutdown order: stop any playback, suspend the capture first and then the stages
+            // downstream of it, stop every thread, close the settings form once no capture block
+            // can reach it any more, and finally save the reference traces.
             if ( this._audioOutput.isPlaying == true )
             {
                 this._audioOutput.StopOutput();
@@ -271,6 +267,11 @@ namespace renbeRen.AudioAnalysis
             _rta.Stop();
             _delay.Stop();            
             _audioCapture.Stop();
+
+            if ( formFFTSetting != null )
+            {
+                formFFTSetting.ForceClose();
+            }
 
             _display.SaveRefTrace();
         }
