@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using FFTW;
 using renbeRen;
 using renbeRen.AudioAnalysis;
+using renbeRen.solvaTor;
 using Xunit;
 
 namespace H6.Tests
@@ -101,6 +102,28 @@ namespace H6.Tests
             }, home);
             Assert.True(loaded.isValid);
             Assert.Equal(captured, loaded.amp);
+        }
+
+        [Fact]
+        public void TheRtaOptionDialogShowsTheSaved8KFFTSizeAndKeepsItAfterTransferAndBackToSpectrum()
+        {
+            BindingFlags any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            Func<string, object> field = name => typeof(FormAudioAnalysisSetting).GetField(name, any).GetValue(AudioAnalysis.formFFTSetting);
+            RunMain((form, a) =>
+            {
+                a.rtaMode = RTAMode.Spectrum;
+                AudioAnalysis.audioParam.sp_fftSize = FFTSize.FFTSize8K;
+                AudioRTAPanel panel = Find<AudioRTAPanel>(form);
+                typeof(AudioRTAPanel).GetMethod("btn_Click", any).Invoke(panel, new[] { typeof(AudioRTAPanel).GetField("btnRTASetting", any).GetValue(panel), EventArgs.Empty });
+                ComboBox fftSize = (ComboBox)field("cmbFFTSize");
+                Assert.Equal("8K", fftSize.Text);
+                ((RdoBox)field("rdoBoxTransfer")).Checked = true;
+                ((RdoBox)field("rdoBoxSpectrum")).Checked = true;
+                Assert.Equal("8K", fftSize.Text);
+                Assert.Equal(FFTSize.FFTSize8K, typeof(FormAudioAnalysisSetting).GetMethod("GetCurrFFTSizeFromUI", any).Invoke(AudioAnalysis.formFFTSetting, null));
+                Assert.Equal(8192, AudioAnalysis.audioParam.fftSize);
+            });
+            AudioAnalysis.formFFTSetting = null;    // the closed dialog is not reused by later main windows
         }
 
         // ---- Rules the jobs rest on ----

@@ -2,9 +2,9 @@
  * Builds the fixed option lists behind the settings combo boxes. Each subclass fills a two-column
  * DataTable with display text and the matching enum value, and BindListControl attaches that table
  * to a WinForms ListControl. Because the value column holds enum values, a bound control's
- * SelectedValue returns the FFTSize, AverageMode or SmoothPoint directly rather than a list
- * position. The cn and en variants hold the same values in the same order and differ only in their
- * Chinese or English labels.
+ * SelectedValue returns the FFTSize, AverageMode or SmoothPoint (under Mono, its underlying
+ * integer) rather than a list position. The cn and en variants hold the same values in the same
+ * order and differ only in their Chinese or English labels.
  */
 using System.Data;
 using System.Windows.Forms;
@@ -33,6 +33,22 @@ namespace renbeRen.AudioAnalysis
             lc.DisplayMember = DisplayMember;
             lc.ValueMember = ValueMember;
             lc.DataSource = dt;
+        }
+
+        /// <summary>
+        /// Selects the row of a bound control whose value equals the given enum value. Mono keeps
+        /// an enum column's values as their underlying integers, so assigning the enum itself to
+        /// SelectedValue matches no row there; the stored value of the matching row is assigned.
+        /// </summary>
+        public static void SelectValue(ListControl lc, object value)
+        {
+            foreach (DataRow row in ((DataTable)lc.DataSource).Rows)
+            {
+                if (System.Convert.ToInt32(row[ValueMember]) == System.Convert.ToInt32(value))
+                {
+                    lc.SelectedValue = row[ValueMember];
+                }
+            }
         }
     }
 

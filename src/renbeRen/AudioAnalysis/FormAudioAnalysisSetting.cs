@@ -94,13 +94,13 @@ namespace renbeRen.AudioAnalysis {
                 rdo24Bit.Check();
 
             spFFTSizeCmbDT.BindListControl(cmbFFTSize);
-            cmbFFTSize.SelectedValue = AudioAnalysis.audioParam.sp_fftSize;
+            ComboBoxDT.SelectValue(cmbFFTSize, AudioAnalysis.audioParam.sp_fftSize);
 
             cnAverageModeDT.BindListControl(cmbAverage);
-            cmbAverage.SelectedValue = AudioAnalysis.audioParam.sp_average;
+            ComboBoxDT.SelectValue(cmbAverage, AudioAnalysis.audioParam.sp_average);
 
             cnSmoothModeDT.BindListControl(cmbSmooth);
-            cmbSmooth.SelectedValue = AudioAnalysis.audioParam.tf_smooth;
+            ComboBoxDT.SelectValue(cmbSmooth, AudioAnalysis.audioParam.tf_smooth);
 
             this.cmbWindowFunction.Items.Add(this.resource._strDict["HannWindow"]);
             this.cmbWindowFunction.Items.Add(this.resource._strDict["HammingWindow"]);
@@ -281,10 +281,10 @@ namespace renbeRen.AudioAnalysis {
             }
 
             currAverageModeDT.BindListControl(cmbAverage);
-            cmbAverage.SelectedValue = AudioAnalysis.audioParam.rta_average;
+            ComboBoxDT.SelectValue(cmbAverage, AudioAnalysis.audioParam.rta_average);
 
             currSmoothModeDT.BindListControl(cmbSmooth);
-            cmbSmooth.SelectedValue = AudioAnalysis.audioParam.tf_smooth;
+            ComboBoxDT.SelectValue(cmbSmooth, AudioAnalysis.audioParam.tf_smooth);
 
             if (this.cmbOutputSignal.Items.Count != 2) {
                 this.cmbOutputSignal.Items.Clear();
@@ -595,9 +595,9 @@ namespace renbeRen.AudioAnalysis {
                 SmoothVisible = false;
 
                 spFFTSizeCmbDT.BindListControl(cmbFFTSize);
-                this.cmbFFTSize.SelectedValue = AudioAnalysis.audioParam.sp_fftSize;
+                ComboBoxDT.SelectValue(this.cmbFFTSize, AudioAnalysis.audioParam.sp_fftSize);
                 this.cmbWindowFunction.SelectedIndex = AudioAnalysis.audioParam.sp_window_index;
-                this.cmbAverage.SelectedValue = AudioAnalysis.audioParam.sp_average;
+                ComboBoxDT.SelectValue(this.cmbAverage, AudioAnalysis.audioParam.sp_average);
             } else {
                 panelSPParam.Visible = false;
                 panelTFParam.Visible = true;
@@ -605,9 +605,9 @@ namespace renbeRen.AudioAnalysis {
                 SmoothVisible = true;
                
                 tfFFTSizeCmbDT.BindListControl(cmbFFTSize);
-                this.cmbFFTSize.SelectedValue = AudioAnalysis.audioParam.tf_fftSize;
+                ComboBoxDT.SelectValue(this.cmbFFTSize, AudioAnalysis.audioParam.tf_fftSize);
                 this.cmbWindowFunction.SelectedIndex = AudioAnalysis.audioParam.tf_window_index;
-                this.cmbAverage.SelectedValue = AudioAnalysis.audioParam.tf_average;
+                ComboBoxDT.SelectValue(this.cmbAverage, AudioAnalysis.audioParam.tf_average);
             }
             this.cmbFFTSize.SelectedValueChanged += new EventHandler(cmb_SelectedValueChanged);
             this.cmbAverage.SelectedValueChanged += new EventHandler(cmb_SelectedValueChanged);
@@ -885,7 +885,7 @@ namespace renbeRen.AudioAnalysis {
         }
 
         private FFTSize GetCurrFFTSizeFromUI() {
-            if (cmbFFTSize.SelectedValue is FFTSize)
+            if (cmbFFTSize.SelectedValue != null)
                 return (FFTSize)cmbFFTSize.SelectedValue;
             return FFTSize.FFTSize32K;
         }
