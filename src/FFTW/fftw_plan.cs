@@ -39,7 +39,9 @@ namespace FFTW
 
         ~fftw_plan()
         {            
+            FFTW_Lock.WaitOne();
             fftw.destroy_plan( handle );
+            FFTW_Lock.ReleaseMutex();
             return;
         }
 

@@ -19,6 +19,10 @@ namespace FFTW
         /// must not be entered from several threads at once.
         /// </summary>
         private static Mutex FFTW_Lock = new Mutex();
+        /// <summary>
+        /// Number of plans created by the factories and not yet destroyed; guarded by FFTW_Lock.
+        /// </summary>
+        private static int livePlans = 0;
 
         #endregion
 
@@ -39,8 +43,14 @@ namespace FFTW
 
         ~fftwf_plan()
         {
-            fftwf.cleanup();
+            FFTW_Lock.WaitOne();
             fftwf.destroy_plan( handle );
+            if ( --livePlans <= 0 )
+            {
+                livePlans = 0;
+                fftwf.cleanup();
+            }
+            FFTW_Lock.ReleaseMutex();
             return;
         }
 
@@ -55,6 +65,7 @@ namespace FFTW
             FFTW_Lock.WaitOne();
             fftwf_plan plan = new fftwf_plan();
             plan.handle = fftwf.dft_1d( n, input.Handle, output.Handle, direction, flags );
+            livePlans++;
             FFTW_Lock.ReleaseMutex();
             
             return plan;
@@ -66,6 +77,7 @@ namespace FFTW
             FFTW_Lock.WaitOne();
             fftwf_plan plan = new fftwf_plan();
             plan.handle = fftwf.dft_r2c_1d( n, input.Handle, output.Handle, flags );
+            livePlans++;
             FFTW_Lock.ReleaseMutex();
             
             return plan;
