@@ -1866,7 +1866,7 @@ namespace lmComm
                 {
                     // 检查是否包头 + 身份码组合是否足够长度
                     if (i + 1 < bytesLen && buf[i + 1] == Identity
-                        && i + 2 < bytesLen && buf[i + 2] + 3 <= bytesLen)
+                        && i + 2 < bytesLen && i + buf[i + 2] + 3 <= bytesLen)
                     {
                         //有可能成功了,取出数据校验和
                         int dataLen = buf[i + 2] + 3; // plus header + identity + DL's length
@@ -1900,7 +1900,7 @@ namespace lmComm
                 {
                     // 检查是否包头 + 身份码组合是否足够长度
                     if (i + 1 < bytesLen && buf[i + 1] == Identity
-                        && i + 2 < bytesLen && buf[i + 2] + 3 <= bytesLen)
+                        && i + 2 < bytesLen && i + buf[i + 2] + 3 <= bytesLen)
                     {
                         //有可能成功了,取出数据校验和
                         int dataLen = buf[i + 2] + 3; // plus header + identity + DL's length

@@ -179,6 +179,7 @@ namespace H6.Tests
             Assert.True(lmCommProtocol.CheckReadResponseIsOk(Hex("FC 32 06 A0 0A 07 46 00 C1").ToList()));
             Assert.False(lmCommProtocol.CheckReadResponseIsOk(Hex("FC 32 06 A0 0A 07 46 00 C2").ToList()));
             Assert.False(lmCommProtocol.CheckReadResponseIsOk(Hex("FC 32 06 A0 0A").ToList()));
+            Assert.False(lmCommProtocol.CheckReadResponseIsOk(Hex("00 FC 32 06 A0 0A 07 46 00").ToList()));
 
             // A system reply is stored under the sub it carries.
             byte[] buffer = new byte[32];
