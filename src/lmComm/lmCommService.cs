@@ -788,6 +788,8 @@ namespace lmComm
 
         public void Disconnect()
         {
+            StopOnline();
+            onlineErrCount = 0;
             if (isConnected)
             {
                 commEntity.SendWait(lmCommProtocol.GetOffline(), WriteParamWaitTime);
