@@ -1858,7 +1858,8 @@ namespace lmComm
         /// <returns></returns>
         public static bool CheckReadResponseIsOk(List<Byte> bytes, Byte[] buffer)
         {
-            Byte[] buf = bytes.ToArray();
+            Byte[] buf;
+            lock (bytes) buf = bytes.ToArray();
             int bytesLen = buf.Length;
             for (int i = 0; i < bytesLen; i++)
             {
@@ -1878,7 +1879,7 @@ namespace lmComm
                         if (calCS == dataCS)
                         {
                             Array.Copy(buf, i, buffer, 0, dataLen);
-                            bytes.RemoveRange(0, i + dataLen);
+                            lock (bytes) bytes.RemoveRange(0, i + dataLen);
                             return true;
                         }
                         else
@@ -1892,7 +1893,8 @@ namespace lmComm
         }
         public static bool CheckReadResponseIsOk(List<Byte> bytes)
         {
-            Byte[] buf = bytes.ToArray();
+            Byte[] buf;
+            lock (bytes) buf = bytes.ToArray();
             int bytesLen = buf.Length;
             for (int i = 0; i < bytesLen; i++)
             {
@@ -1924,7 +1926,8 @@ namespace lmComm
         }
         public static bool CheckWriteResponseIsOk(List<Byte> bytes)
         {
-           Byte[] buf1 = bytes.ToArray();
+           Byte[] buf1;
+            lock (bytes) buf1 = bytes.ToArray();
             if (buf1.Length >= 2)
             {
                 for (int i = buf1.Length - 1; i > 0; --i)

@@ -55,7 +55,8 @@ namespace lmComm
         {
             // SendWait calls this before each read command so a read reply is judged without
             // earlier bytes; before a write command the buffer keeps what it already holds.
-            _recvBuffer.Clear();
+            lock (_recvBuffer)
+                _recvBuffer.Clear();
         }
 
         /// <summary>
@@ -63,14 +64,17 @@ namespace lmComm
         /// </summary>
         public void AppendRecvData(byte[] data)
         {
-            //添加数据
-            _recvBuffer.AddRange(data);
-
             //检查数据是否完整
             List<byte> reserverbyte = new System.Collections.Generic.List<byte>();
-            // The checks get a separate list holding the whole buffer, so whatever they do to
-            // their argument leaves _recvBuffer unchanged.
-            reserverbyte.AddRange(_recvBuffer);
+            lock (_recvBuffer)
+            {
+                //添加数据
+                _recvBuffer.AddRange(data);
+
+                // The checks get a separate list holding the whole buffer, so whatever they do to
+                // their argument leaves _recvBuffer unchanged.
+                reserverbyte.AddRange(_recvBuffer);
+            }
             // cmdIsRead comes from the last SendWait. Every chunk rechecks the buffer from its
             // start, so a reply split over several chunks is signalled only once its last part has
             // arrived.
@@ -443,7 +447,7 @@ namespace lmComm
         {
             try
             {
-                if (tcpClient.Client != null && tcpClient.Connected)
+                if (tcpClient != null)
                 {
                     tcpClient.Close();
                 }
@@ -484,10 +488,10 @@ namespace lmComm
             // used.
             IAsyncResult iar = tcpClient.BeginConnect(remoteIpAddress, remotePort,
                 new AsyncCallback(ConnectCallback), tcpClient);
-            // Waits at most 300 ms; if the attempt is still pending, closing the client abandons
-            // it and Open returns false.
+            // Waits at most 300 ms; if the attempt is still pending or did not connect, closing
+            // the client abandons it and Open returns false.
             iar.AsyncWaitHandle.WaitOne(TCP_CONNECT_TIME_OUT, false);
-            if (!iar.IsCompleted)
+            if (!iar.IsCompleted || !tcpClient.Connected)
             {
                 tcpClient.Close();
                 return false;
