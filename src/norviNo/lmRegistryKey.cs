@@ -39,6 +39,7 @@ namespace norviNo
             {
                 RegistryKey keyTmp = key.CreateSubKey(KeyName);
                 Console.WriteLine(keyTmp.ToString());
+                keyTmp.Close();
                 keyTmp = key.OpenSubKey(KeyName, true);
                 if (keyTmp != null)
                 {
