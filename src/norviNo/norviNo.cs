@@ -399,7 +399,7 @@ namespace norviNo
             string ret = string.Format("{0}Hz", freq);
             if (freq >= 1000)
             {
-                ret = string.Format("{0}KHz", freq/1000);
+                ret = string.Format("{0}KHz", freq / 1000.0);
             }
             return ret; 
         }
@@ -578,7 +578,7 @@ namespace norviNo
                 }
                 dest_str = sb.ToString();
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             return dest_str;
         }
         #endregion
