@@ -94,8 +94,8 @@ namespace renbeRen.AudioAnalysis
 
             double[] array = new double[SMOOTH];
 
-            // Bins 0..3 and the last three bins keep their input values.
-            for (int i = SMOOTH - 3; i < length - 3; ++i)
+            // Bins 0..2 and the last three bins keep their input values.
+            for (int i = SMOOTH / 2; i < length - 3; ++i)
             {
                 array[0] = temp[i - 3];
                 array[1] = temp[i - 2];
