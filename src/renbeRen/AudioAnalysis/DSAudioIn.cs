@@ -240,7 +240,12 @@ namespace renbeRen.AudioAnalysis
             try
             {
                 //创建采集音频的设备对象
-                captureDevice = new Capture(guid);
+                Capture newDevice = new Capture(guid);
+                if (captureDevice != null)
+                {
+                    captureDevice.Dispose();
+                }
+                captureDevice = newDevice;
             }
             catch (DirectXException e)
             {
