@@ -39,7 +39,7 @@ namespace renbeRen.AudioAnalysis
                     {
                         // Keeps the time the same: 480 samples at 48000 become 480*96000/48000 =
                         // 960 at 96000. Rates other than 48000 and 96000 are ignored.
-                        _latency = _latency * fs / _fs;
+                        _latency = (int)((long)_latency * fs / _fs);
                         _fs = fs;
                     }
                     break;
