@@ -398,7 +398,10 @@ namespace renbeRen.AudioAnalysis
             Array.Copy(amp.left, amp32K.left, currFPFR.FFT32KInterval.upper + 1);
             Array.Copy(amp.right, amp32K.right, currFPFR.FFT32KInterval.upper + 1);
 
-            averager32K.Excete(amp32K.left, amp32K.right);
+            if (averager32K != null)
+            {
+                averager32K.Excete(amp32K.left, amp32K.right);
+            }
 
             for (int i = 1, max_i = currFPFR.FFT32KInterval.upper -currFPFR.FFT32KInterval.lower; i <= max_i; i++)
             {
@@ -513,7 +516,7 @@ namespace renbeRen.AudioAnalysis
                 if (fft.stereoResult.right[i].Magnitude != 0.0)
                 {
                     Complex compValue = fft.stereoResult.left[i] / fft.stereoResult.right[i];
-                    tempComplex[i - lowerBase] += compValue / mutiple;
+                    tempComplex[i - lowerBase] += compValue;
                 }
             }
 
