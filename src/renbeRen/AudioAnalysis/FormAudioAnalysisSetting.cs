@@ -422,12 +422,13 @@ namespace renbeRen.AudioAnalysis {
         }
 
         private void UpdateDelay() {
-            currMeasResult = new Delay(audioAnalysis._audioBuffer.Delay.fs);
-            currMeasResult.delay = lmHSliderDelay.currIndex;
-            audioAnalysis._audioBuffer.UpdateDelay(currMeasResult);
-            CurrDelayBox.UpdateDelay(currMeasResult);
+            Delay sliderDelay = new Delay(audioAnalysis._audioBuffer.Delay.fs);
+            sliderDelay.delay = lmHSliderDelay.currIndex;
+            audioAnalysis._audioBuffer.UpdateDelay(sliderDelay);
+            CurrDelayBox.UpdateDelay(sliderDelay);
 
-            SaveDelayParam();
+            AudioAnalysis.audioParam.delay = sliderDelay.time;
+            belreVex.GetInstance().SaveToConfigFile();
         }
 
         private void UpdateDelayWithSamplingRateChanged() {
