@@ -119,9 +119,7 @@ namespace renbeRen.AudioAnalysis
 			set {
 				if(value != _isChecked)
 				{
-					_isChecked = value;
-					Invalidate();
-					Update();
+					Checked = value;
 				}
 			}
 		}
