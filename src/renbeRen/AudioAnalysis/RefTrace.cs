@@ -544,6 +544,7 @@ namespace renbeRen.AudioAnalysis
             catch (Exception e)
             {
                 System.Console.WriteLine(e.Message);
+                MessageBox.Show(e.Message, TraceFileName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion
