@@ -87,6 +87,11 @@ namespace renbeRen.AudioAnalysis
 			}
 			
 			InitColorBlend();
+			DisposeGradientBrushes();
+			if(leftChLevelRect.Width <= 0 || leftChLevelRect.Height <= 0)
+			{
+				return;
+			}
 			leftLinearGradientBrush = new LinearGradientBrush(leftChLevelRect, greenColor, redColor, LinearGradientMode.Horizontal);
 			leftLinearGradientBrush.InterpolationColors = this.colorBlend;
 			leftLinearGradientBrush.GammaCorrection = true;
@@ -94,6 +99,20 @@ namespace renbeRen.AudioAnalysis
 			rightLinearGradientBrush = new LinearGradientBrush(rightChLevelRect, greenColor, redColor, LinearGradientMode.Horizontal);
 			rightLinearGradientBrush.InterpolationColors = this.colorBlend;
 			rightLinearGradientBrush.GammaCorrection = true;
+		}
+		
+		private void DisposeGradientBrushes()
+		{
+			if(leftLinearGradientBrush != null)
+			{
+				leftLinearGradientBrush.Dispose();
+				leftLinearGradientBrush = null;
+			}
+			if(rightLinearGradientBrush != null)
+			{
+				rightLinearGradientBrush.Dispose();
+				rightLinearGradientBrush = null;
+			}
 		}
 		
 		private void Init()
@@ -347,6 +366,7 @@ namespace renbeRen.AudioAnalysis
 				{
 					components.Dispose();
 				}
+				DisposeGradientBrushes();
 			}
 			base.Dispose( disposing );
 		}
