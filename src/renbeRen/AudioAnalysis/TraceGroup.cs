@@ -371,6 +371,11 @@ namespace renbeRen.AudioAnalysis
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                toolTip.Dispose();
+                active_pen.Dispose();
+            }
             base.Dispose(disposing);
         }
 
