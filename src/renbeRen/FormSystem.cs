@@ -15,6 +15,7 @@ namespace renbeRen
         EventHandler DownloadDataToDevice = null;
 
         private const string BackupFileExtensionName = ".xml";
+        private ToolTip inputErrorTip = new ToolTip();
         private class TimeComparer : System.Collections.IComparer
         {
             public int Compare(Object info1, Object info2)
@@ -385,7 +386,7 @@ namespace renbeRen
             //根据规则确定密码是否有效
             if (textBox2.Text.Length != 4 || textBox3.Text.Length != 4 || textBox2.Text != textBox3.Text)
             {
-				ToolTip tip = new ToolTip();
+				ToolTip tip = inputErrorTip;
                 tip.ToolTipTitle = resource._strDict["InvalidInput"];
                 tip.Show(resource._strDict["InvalidPassword"], textBox3, 1500);
                 return false;
@@ -427,7 +428,7 @@ namespace renbeRen
             //根据规则确定密码是否有效
             if (textBox9.Text.Length != 6 || textBox10.Text.Length != 6 || textBox9.Text != textBox10.Text)
             {
-				ToolTip tip = new ToolTip();
+				ToolTip tip = inputErrorTip;
                 tip.ToolTipTitle = resource._strDict["InvalidInput"];
                 tip.Show(resource._strDict["InvalidPassword"], textBox10, 1500);
                 return false;
@@ -498,7 +499,7 @@ namespace renbeRen
             byte[] bPwd = lmComm.lmCommProtocol.lmPassword2Binary(pwd);
             if (textBox7.Text.Length == 0)
             {
-				ToolTip tip = new ToolTip();
+				ToolTip tip = inputErrorTip;
                 tip.ToolTipTitle = resource._strDict["Error"];
                 tip.Show(resource._strDict["PasswordCannotBeEmpty"], textBox7, 1500);
                 return false;
@@ -514,7 +515,7 @@ namespace renbeRen
             }
             else
             {
-				ToolTip tip = new ToolTip();
+				ToolTip tip = inputErrorTip;
                 tip.ToolTipTitle = resource._strDict["Error"];
                 tip.Show(resource._strDict["PasswordIsIncorrect"], textBox7, 1500);
                 textBox7.Clear();
@@ -528,7 +529,7 @@ namespace renbeRen
             byte[] bPwd = lmComm.lmCommProtocol.lmPassword2Binary(pwd);
             if (textBox4.Text.Length == 0)
             {
-				ToolTip tip = new ToolTip();
+				ToolTip tip = inputErrorTip;
                 tip.ToolTipTitle = resource._strDict["Error"];
                 tip.Show(resource._strDict["PasswordCannotBeEmpty"], textBox4, 1500);
                 return false;
@@ -541,7 +542,7 @@ namespace renbeRen
             }
             else
             {
-				ToolTip tip = new ToolTip();
+				ToolTip tip = inputErrorTip;
                 tip.ToolTipTitle = resource._strDict["Error"];
                 tip.Show(resource._strDict["PasswordIsIncorrect"], textBox4, 1500);
                 return false;
@@ -738,8 +739,9 @@ namespace renbeRen
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, resource._strDict["Error"], MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -804,7 +806,7 @@ namespace renbeRen
                 //FormCollection 包含所有由本应用程序创建的窗体。    
                 foreach (Form _frm in Application.OpenForms)
                 {
-                    if (!renraNo.LoadLanguage(this, out message))
+                    if (!renraNo.LoadLanguage(_frm, out message))
                     {
                         MessageBox.Show(message + Environment.NewLine + renleTec.evteRia.GetInstance()._strDict["LoadLanguageFailed"], renleTec.evteRia.GetInstance()._strDict["LoadLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -851,7 +853,7 @@ namespace renbeRen
             }
             else
             {
-                ToolTip tip = new ToolTip();
+                ToolTip tip = inputErrorTip;
                 tip.ToolTipTitle = resource._strDict["InvalidInput"];
                 tip.Show(resource._strDict["IPAddressError"], txtIPAddress, 800);
                 txtIPAddress.Focus();
@@ -867,7 +869,7 @@ namespace renbeRen
             }
             else
             {
-                ToolTip tip = new ToolTip();
+                ToolTip tip = inputErrorTip;
                 tip.ToolTipTitle = resource._strDict["InvalidInput"];
                 tip.Show(resource._strDict["IPPortError"], txtPort, 800);
                 txtPort.Focus();
