@@ -222,7 +222,7 @@ namespace renbeRen
                 }
                 reader = new XmlTextReader(filePath) { XmlResolver = null };
                 XmlDocument document = new XmlDocument();
-                document.Load(reader);
+                try { document.Load(reader); } finally { reader.Close(); }
                 XmlNode root = document.DocumentElement;
                 // Selects Control elements under the Form whose child Name element equals the form
                 // name; the name is inserted into the query as it stands.
@@ -272,7 +272,7 @@ namespace renbeRen
                 }
                 reader = new XmlTextReader(LanguageDir + lang + ExtensionName) { XmlResolver = null };
                 XmlDocument document = new XmlDocument();
-                document.Load(reader);
+                try { document.Load(reader); } finally { reader.Close(); }
                 XmlNode root = document.DocumentElement;
                 // Tab headers live in a separate TabControl/TabPage section of the same Form
                 // element, under a HeaderText attribute, so the file is opened and parsed a second
@@ -423,7 +423,7 @@ namespace renbeRen
                 XmlReader reader = null;
                 reader = new XmlTextReader(filePath) { XmlResolver = null };
                 XmlDocument document = new XmlDocument();
-                document.Load(reader);
+                try { document.Load(reader); } finally { reader.Close(); }
                 XmlNode root = document.DocumentElement;
                 // Each Dict/module entry needs both key and value attributes; entries missing
                 // either are skipped.
