@@ -230,6 +230,7 @@ namespace renbeRen.solvaTor.Controls
             {
                 keyTimer.Enabled = false;
             }
+            currKeyState = KeyState.Normal;
         }
 
         /// <summary>
@@ -575,7 +576,7 @@ namespace renbeRen.solvaTor.Controls
             set { _smallChange = (value < 1) ? 1 : value; }
         }
 
-        [DefaultValue(2)]
+        [DefaultValue(1)]
         public Int32 LargeChange
         {
             get { return _largeChange; }
@@ -1018,10 +1019,15 @@ namespace renbeRen.solvaTor.Controls
         public TickStyle TickStyle { get; set; } // 保留給將來當播放進度條之用    
 
         /// <summary>
-        /// Disposes only the components container.
+        /// Disposes the key repeat timer and the components container.
         /// </summary>
         protected override void Dispose(Boolean disposing)
         {
+            if (disposing)
+            {
+                keyTimer.Stop();
+                keyTimer.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
