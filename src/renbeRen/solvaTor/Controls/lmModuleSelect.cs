@@ -58,11 +58,12 @@ namespace renbeRen.solvaTor.Controls
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
+            FixHeight();
         }
 
         private bool _isAllowChanged = true;
 
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public bool isAllowChanged
         {
             get { return _isAllowChanged; }
@@ -341,7 +342,8 @@ namespace renbeRen.solvaTor.Controls
         {
             Rectangle rect = new Rectangle();
             rect.X = currWidth; rect.Y = 0;
-            rect.Width = Size.Ceiling(this.CreateGraphics().MeasureString(name, textfont)).Width + 4;
+            using (Graphics g = this.CreateGraphics())
+                rect.Width = Size.Ceiling(g.MeasureString(name, textfont)).Width + 4;
             rect.Height = this.ClientRectangle.Height;
             itemList.Add(new lmSelectItem(name, rect, index));
         }
