@@ -122,7 +122,7 @@ namespace renbeRen.solvaTor.Controls
 			this.values = numbers;
 			this.Minimum = (decimal)numbers[0];
 			this.Maximum = (decimal)numbers[numbers.Length-1];
-			this._valueIndex = 0;
+			this._valueIndex = (short)CalcIndex((float)this.Value);
 		}
 
 		/// <summary>
