@@ -132,7 +132,9 @@ namespace renbeRen.solvaTor.Controls
 
             if (isLabelFitSize)
             {
-                Size ts = Size.Ceiling(this.CreateGraphics().MeasureString(Text, textfont));
+                Graphics g = this.CreateGraphics();
+                Size ts = Size.Ceiling(g.MeasureString(Text, textfont));
+                g.Dispose();
                 ts.Width += 6;
                 labelRect.Size = ts;
 
@@ -140,6 +142,16 @@ namespace renbeRen.solvaTor.Controls
                 {
                     labelRect.X = (this.Width - labelRect.Width) / 2;
                 }
+            }
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+
+            if (LabelLayout == lmLabelLayout.TopCenter)
+            {
+                labelRect.X = (this.Width - labelRect.Width) / 2;
             }
         }
 
