@@ -376,7 +376,7 @@ namespace renbeRen.solvaTor.Controls {
                 // Each tick is 8 pixels long and starts at the right edge of the background strip.
                 PointF startP = new PointF(backgroundImageDestRect.Right, sY);
                 PointF endP = new PointF(startP.X + TickLineLength, startP.Y);
-                g.DrawLine(new Pen(Color.Black, 1f), startP, endP);
+                g.DrawLine(Pens.Black, startP, endP);
 
                 PointF strP = endP;
                 strP.X += 0;
