@@ -80,9 +80,11 @@ namespace renbeRen.solvaTor
 
         private void RdoCheckedChanged(object sender, EventArgs e)
         {
-            // Manual is the fallback when the sender is none of the four buttons. The sender's
-            // Checked state is never read, so a change to unchecked reports the same option as a
-            // change to checked.
+            // Manual is the fallback when the sender is none of the four buttons. A button that
+            // changes to unchecked reports nothing; only the newly checked button does.
+            RadioButton rdo = sender as RadioButton;
+            if (rdo != null && !rdo.Checked)
+                return;
             lmEQOptions eqTpye = lmEQOptions.Manual;
             if (sender.Equals(radioButtonManual))
             {
