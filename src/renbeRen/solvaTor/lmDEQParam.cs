@@ -60,7 +60,8 @@ namespace renbeRen.solvaTor
 
         private void DMChanged(object sender, EventArgs e)
         {
-            DEQValueChanged(this, new lmDEQEventArgs(deqIndex, lmComm.lmCommProtocol.lmDEQParam.dm, (short)lmDModeSelect.dMode));
+            if (DEQValueChanged != null)
+                DEQValueChanged(this, new lmDEQEventArgs(deqIndex, lmComm.lmCommProtocol.lmDEQParam.dm, (short)lmDModeSelect.dMode));
         }
 
         public renleTec.lmDEQControlMode controlMode
