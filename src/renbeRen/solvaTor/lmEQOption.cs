@@ -31,8 +31,8 @@ namespace renbeRen.solvaTor
 
         public lmEQOption()
         {
-            BackColor = SkinManager.CurrentSkin.ThemeColor;
             InitializeComponent();
+            BackColor = SkinManager.CurrentSkin.ThemeColor;
         }
         public override Color BackColor
         {
@@ -42,6 +42,7 @@ namespace renbeRen.solvaTor
             }
             set
             {
+                base.BackColor = value;
             }
         }
         private void lmEQOption_Load(object sender, EventArgs e)
