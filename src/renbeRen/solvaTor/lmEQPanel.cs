@@ -1551,6 +1551,7 @@ namespace renbeRen.solvaTor
 
                 g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias; 
                 g.DrawString(eqpass, EQPassFont, greenBrush, this.EQRect, strFormat);
+                strFormat.Dispose();
             }
         }
 
