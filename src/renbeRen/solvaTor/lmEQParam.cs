@@ -220,6 +220,7 @@ namespace renbeRen.solvaTor
             NudGain.GotFocus += handler;
             NudFreq.GotFocus += handler;
             NudQValue.GotFocus += handler;
+            NudSValue.GotFocus += handler;
             SliderGain.GotFocus += handler;
             labelIndex.GotFocus += handler;
         }
@@ -229,6 +230,7 @@ namespace renbeRen.solvaTor
             NudGain.GotFocus -= handler;
             NudFreq.GotFocus -= handler;
             NudQValue.GotFocus -= handler;
+            NudSValue.GotFocus -= handler;
             SliderGain.GotFocus -= handler;
             labelIndex.GotFocus -= handler;
         }
