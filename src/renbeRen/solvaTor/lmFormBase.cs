@@ -150,7 +150,8 @@ namespace renbeRen.solvaTor
             EQChangedEventArgs ev = e as EQChangedEventArgs;
             if (ev.EQ.index >= 0 && ev.EQ.index < EQNum)
             {
-                this.EQPanel.UpdateEQ(ev.EQ);
+                if (this.EQPanel != null)
+                    this.EQPanel.UpdateEQ(ev.EQ);
                 UpdateEQ(ev.EQ);
             }
         }
