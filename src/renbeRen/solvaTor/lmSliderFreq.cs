@@ -127,7 +127,7 @@ namespace renbeRen.solvaTor
             }
             set
             {
-                if (!Focused)
+                if (value && !Focused)
                 {
                     lmHSlider.Focus();
                 }
