@@ -478,9 +478,9 @@ namespace renleTec
 
         public static lmMusicInputPort short2Port(short port)
         {
-            // The number is bounded to the range from Port1 to Port2 before matching, and anything
+            // The number is bounded to the range from Port1 to Port3 before matching, and anything
             // that then matches no member falls back to Port1.
-            port = norviNo.norviNo.ConstrainValue(port, (short)lmMusicInputPort.Port1, (short)lmMusicInputPort.Port2);
+            port = norviNo.norviNo.ConstrainValue(port, (short)lmMusicInputPort.Port1, (short)lmMusicInputPort.Port3);
             if (port == (short)lmMusicInputPort.Port1)
             {
                 return lmMusicInputPort.Port1;
