@@ -40,7 +40,7 @@ namespace lmComm
 
         private static readonly lmCommService _instance = new lmCommService();
 
-        private renleTec.evteRia resource = renleTec.evteRia.GetInstance();
+        private renleTec.lmResource resource = renleTec.lmResource.GetInstance();
 
         
         private lmCommBase commEntity = new lmCommBase();
@@ -538,7 +538,7 @@ namespace lmComm
                 byte[] writeModuleCmd = lmCommProtocol.GetWriteModuleCmd(moduleIndex);
                 commEntity.SendWait(writeModuleCmd, LoadNonSysteModuleWaitTime);
                 bool writeIsOk = lmCommProtocol.CheckWriteResponseIsOk(commEntity._recvBuffer);
-                string moduleName = evteRia.GetInstance()._moduleDict[moduleIndex];
+                string moduleName = lmResource.GetInstance()._moduleDict[moduleIndex];
                 if (!writeIsOk)
                 {
                     OutputInfo(string.Format("{0} {1} {2} {3}!", resource._strDict["Write"], moduleName, resource._strDict["Data"], resource._strDict["Failed"]));
@@ -562,7 +562,7 @@ namespace lmComm
                 byte[] readModuleCmd = lmCommProtocol.GetReadModuleCmd(moduleIndex);
                 commEntity.SendWait(readModuleCmd, LoadNonSysteModuleWaitTime);
                 bool readIsOk = lmCommProtocol.CheckReadResponseIsOk(commEntity._recvBuffer, moduleDataBuffer);
-                string moduleName = evteRia.GetInstance()._moduleDict[moduleIndex];
+                string moduleName = lmResource.GetInstance()._moduleDict[moduleIndex];
                 if (!readIsOk)
                 {
                     OutputInfo(string.Format("{0} {1} {2} {3}!", resource._strDict["Read"], moduleName, resource._strDict["Data"], resource._strDict["Failed"]));

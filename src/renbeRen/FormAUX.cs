@@ -227,14 +227,14 @@ namespace renbeRen
             string failedStr = "";
             if (!renraNo.LoadLanguage(this, out failedStr))
             {
-                MessageBox.Show(failedStr + Environment.NewLine + renleTec.evteRia.GetInstance()._strDict["LoadLanguageFailed"],
-                    renleTec.evteRia.GetInstance()._strDict["LoadLanguage"],
+                MessageBox.Show(failedStr + Environment.NewLine + renleTec.lmResource.GetInstance()._strDict["LoadLanguageFailed"],
+                    renleTec.lmResource.GetInstance()._strDict["LoadLanguage"],
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             if (!renraNo.LoadLanguage(EQForm, out failedStr))
             {
-                MessageBox.Show(failedStr + Environment.NewLine + renleTec.evteRia.GetInstance()._strDict["LoadLanguageFailed"],
-                    renleTec.evteRia.GetInstance()._strDict["LoadLanguage"],
+                MessageBox.Show(failedStr + Environment.NewLine + renleTec.lmResource.GetInstance()._strDict["LoadLanguageFailed"],
+                    renleTec.lmResource.GetInstance()._strDict["LoadLanguage"],
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             this.audioRTAPanel.LoadLanguage();

@@ -213,7 +213,7 @@ namespace renbeRen
             string errString = "";
             if (!renraNo.LoadLanguage(this, out errString))
             {
-                MessageBox.Show(errString + "\r\n" + evteRia.GetInstance()._strDict["LoadLanguageFailed"], evteRia.GetInstance()._strDict["LoadLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(errString + "\r\n" + lmResource.GetInstance()._strDict["LoadLanguageFailed"], lmResource.GetInstance()._strDict["LoadLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             if (belreVex.GetInstance().isChinese)
             {

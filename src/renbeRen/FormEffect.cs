@@ -434,8 +434,8 @@ namespace renbeRen
             string strMessage = "";
             if (!renraNo.LoadLanguage(this, out strMessage))
                 MessageBox.Show(strMessage + Environment.NewLine + 
-                                evteRia.GetInstance()._strDict["LoadLanguageFailed"],
-                                evteRia.GetInstance()._strDict["LoadLanguage"], 
+                                lmResource.GetInstance()._strDict["LoadLanguageFailed"],
+                                lmResource.GetInstance()._strDict["LoadLanguage"], 
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Error);
             this.audioRTAPanel.LoadLanguage();

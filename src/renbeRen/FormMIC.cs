@@ -215,8 +215,8 @@ namespace renbeRen {
         public void LoadLanguage() {
             String errMsg;
             if (!renraNo.LoadLanguage(this, out errMsg))
-                MessageBox.Show(errMsg + Environment.NewLine + evteRia.GetInstance()._strDict["LoadLanguageFailed"],
-                    evteRia.GetInstance()._strDict["LoadLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(errMsg + Environment.NewLine + lmResource.GetInstance()._strDict["LoadLanguageFailed"],
+                    lmResource.GetInstance()._strDict["LoadLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             
             audioRTAPanel.LoadLanguage();
         }

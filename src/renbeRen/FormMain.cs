@@ -43,7 +43,7 @@ namespace renbeRen
         private lmEQ.lmEQData eqData = lmEQ.lmEQData.GetInstance();
         private KeyboardHookLib _keyboardHook;
         private bool disallowChangedTabcontrolSelect;
-        private renleTec.evteRia resource = renleTec.evteRia.GetInstance();
+        private renleTec.lmResource resource = renleTec.lmResource.GetInstance();
         private renleTec.lmModules modules = renleTec.lmModules.GetInstance();
         private lmComm.lmCommService commSvc = lmComm.lmCommService.GetInstance();
         private AudioAnalysis.AudioAnalysis audioAnalysis = AudioAnalysis.AudioAnalysis.GetInstance();
@@ -530,8 +530,8 @@ namespace renbeRen
             commSvc.ResetSPServer();
             this.btnConnect.State = ConnectState.disconnected;
 
-            string info = renleTec.evteRia.GetInstance()._strDict["ConnectionInterruption"];
-            string title = renleTec.evteRia.GetInstance()._strDict["Tip"];
+            string info = renleTec.lmResource.GetInstance()._strDict["ConnectionInterruption"];
+            string title = renleTec.lmResource.GetInstance()._strDict["Tip"];
             MessageBox.Show(info, title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 

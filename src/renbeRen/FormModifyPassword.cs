@@ -6,7 +6,7 @@ namespace renbeRen
 {
     public partial class FormModifyPassword : Form
     {
-        private renleTec.evteRia resource = renleTec.evteRia.GetInstance();
+        private renleTec.lmResource resource = renleTec.lmResource.GetInstance();
         private renleTec.lmSystemModule system = lmModules.GetInstance().system;
         private PasswordType _type;
 
@@ -48,8 +48,8 @@ namespace renbeRen
                 MessageBox.Show(failedStr + Environment.NewLine + resource._strDict["LoadLanguageFailed"],
                     resource._strDict["LoadLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            this.Text = string.Format(resource._strDict[evteRia.ModifyPassword],
-                resource._strDict[_type == PasswordType.KeyboardLock ? evteRia.KeyboardLock : evteRia.SystemAuth]);
+            this.Text = string.Format(resource._strDict[lmResource.ModifyPassword],
+                resource._strDict[_type == PasswordType.KeyboardLock ? lmResource.KeyboardLock : lmResource.SystemAuth]);
         }
 
         private void textBox_KeyPress(object sender, KeyPressEventArgs e)
@@ -71,22 +71,22 @@ namespace renbeRen
             string error = null;
             byte[] bPwd = lmComm.lmCommProtocol.lmPassword2Binary(textBoxNew.Text);
             if (textBoxOld.Text.Length == 0 || textBoxNew.Text.Length == 0 || textBoxConfirm.Text.Length == 0)
-                error = resource._strDict[evteRia.PasswordCannotBeEmpty];
+                error = resource._strDict[lmResource.PasswordCannotBeEmpty];
             else if (!norviNo.norviNo.BinaryIsEqual(lmComm.lmCommProtocol.lmPassword2Binary(textBoxOld.Text), password))
-                error = resource._strDict[evteRia.OldPasswordIncorrect];
+                error = resource._strDict[lmResource.OldPasswordIncorrect];
             else if (textBoxNew.Text.Length != passwordLength)
-                error = string.Format(resource._strDict[evteRia.PasswordLengthShouldBe6], passwordLength);
+                error = string.Format(resource._strDict[lmResource.PasswordLengthShouldBe6], passwordLength);
             else if (textBoxNew.Text != textBoxConfirm.Text)
-                error = resource._strDict[evteRia.PasswordsIsInconsistent];
+                error = resource._strDict[lmResource.PasswordsIsInconsistent];
             else if (Array.Exists(bPwd, b => b > 9))
-                error = resource._strDict[evteRia.NewPasswordsIsInvalid];
+                error = resource._strDict[lmResource.NewPasswordsIsInvalid];
 
             if (error != null)
             {
-                MessageBox.Show(error, resource._strDict[evteRia.Error], MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(error, resource._strDict[lmResource.Error], MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
-            if (DialogResult.Yes != MessageBox.Show(resource._strDict[evteRia.IsChangePassword], resource._strDict[evteRia.Ask], MessageBoxButtons.YesNo))
+            if (DialogResult.Yes != MessageBox.Show(resource._strDict[lmResource.IsChangePassword], resource._strDict[lmResource.Ask], MessageBoxButtons.YesNo))
             {
                 return false;
             }

@@ -306,8 +306,8 @@ namespace renbeRen
             string errorMsg = "";
             if (!renraNo.LoadLanguage(this, out errorMsg))
             {
-                MessageBox.Show(errorMsg + Environment.NewLine + evteRia.GetInstance()._strDict["LoadLanguageFailed"],
-                    evteRia.GetInstance()._strDict["LoadLanguage"],
+                MessageBox.Show(errorMsg + Environment.NewLine + lmResource.GetInstance()._strDict["LoadLanguageFailed"],
+                    lmResource.GetInstance()._strDict["LoadLanguage"],
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 

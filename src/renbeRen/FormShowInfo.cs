@@ -56,13 +56,13 @@ namespace renbeRen
                 switch (value)
                 {
                     case lmCommProcess.Connect:
-                        this.Text = renleTec.evteRia.GetInstance()._strDict["ConnectStatus"];
+                        this.Text = renleTec.lmResource.GetInstance()._strDict["ConnectStatus"];
                         break;
                     case lmCommProcess.CallDeviceMode:
-                        this.Text = renleTec.evteRia.GetInstance()._strDict["LoadDeviceMode"];
+                        this.Text = renleTec.lmResource.GetInstance()._strDict["LoadDeviceMode"];
                         break;
                     case lmCommProcess.DownloadData:
-                        this.Text = renleTec.evteRia.GetInstance()._strDict["DownloadData"];
+                        this.Text = renleTec.lmResource.GetInstance()._strDict["DownloadData"];
                         break;
                     default:
                         break;

@@ -8,7 +8,7 @@ namespace renbeRen
     public partial class FormSystem : Form
     {
         private renleTec.lmSystemModule system = renleTec.lmModules.GetInstance().system;
-        private renleTec.evteRia resource = renleTec.evteRia.GetInstance();
+        private renleTec.lmResource resource = renleTec.lmResource.GetInstance();
 
         EventHandler SetKeyLockPasswordModeHandler = null;
         EventHandler CallDeviceMode = null;
@@ -808,13 +808,13 @@ namespace renbeRen
                 {
                     if (!renraNo.LoadLanguage(_frm, out message))
                     {
-                        MessageBox.Show(message + Environment.NewLine + renleTec.evteRia.GetInstance()._strDict["LoadLanguageFailed"], renleTec.evteRia.GetInstance()._strDict["LoadLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(message + Environment.NewLine + renleTec.lmResource.GetInstance()._strDict["LoadLanguageFailed"], renleTec.lmResource.GetInstance()._strDict["LoadLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
             else
             {
-                MessageBox.Show(message, renleTec.evteRia.GetInstance()._strDict["DefaultLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(message, renleTec.lmResource.GetInstance()._strDict["DefaultLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

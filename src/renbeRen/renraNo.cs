@@ -3,7 +3,7 @@
  * packs, and writes the built-in Chinese and English packs to disk. LoadLanguage reads the pack
  * named by the configured language twice: once for control texts and once for tab page headers. It
  * then walks the form's control tree and sets each Text whose lower-cased Name has an entry.
- * LoadDict reads the same pack's Dict section into dictionaries held by evteRia. Both readers
+ * LoadDict reads the same pack's Dict section into dictionaries held by lmResource. Both readers
  * do nothing when the pack file is missing, so the files that ExportLangPackages writes must exist
  * first.
  */
@@ -24,7 +24,7 @@ using norviNo;
 namespace renbeRen
 {
     /// <summary>
-    /// All members are static, so the language state lives in belreVex and evteRia, not in this
+    /// All members are static, so the language state lives in belreVex and lmResource, not in this
     /// class.
     /// </summary>
     public static class renraNo
@@ -405,7 +405,7 @@ namespace renbeRen
         }
 
         /// <summary>
-        /// Fills evteRia's module, header and text dictionaries from the pack of the configured
+        /// Fills lmResource's module, header and text dictionaries from the pack of the configured
         /// language; failures are silent, and entries are assigned onto the existing dictionaries
         /// without clearing them first.
         /// </summary>
@@ -428,7 +428,7 @@ namespace renbeRen
                 // Each Dict/module entry needs both key and value attributes; entries missing
                 // either are skipped.
                 var nodeList = root.SelectNodes("Dict/module");
-                var dict = evteRia.GetInstance()._moduleDict;
+                var dict = lmResource.GetInstance()._moduleDict;
                 foreach (XmlNode node in nodeList)
                 {
                     try
@@ -450,7 +450,7 @@ namespace renbeRen
                 }
 
                 nodeList = root.SelectNodes("Dict/header");
-                dict = evteRia.GetInstance()._headerDict;
+                dict = lmResource.GetInstance()._headerDict;
                 foreach (XmlNode node in nodeList)
                 {
                     try
@@ -471,7 +471,7 @@ namespace renbeRen
 
                 nodeList = root.SelectNodes("Dict/text");
                 // Text entries use the key string as given, with no parsing and no lower-casing.
-                var dictStr = evteRia.GetInstance()._strDict;
+                var dictStr = lmResource.GetInstance()._strDict;
                 foreach (XmlNode node in nodeList)
                 {
                     try

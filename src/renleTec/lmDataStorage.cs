@@ -59,11 +59,11 @@ namespace renleTec
 
         public static bool Load(string fileName, out string message)
         {
-            evteRia resource = evteRia.GetInstance();
+            lmResource resource = lmResource.GetInstance();
             message = string.Empty;
             if (!File.Exists(fileName))
             {
-                message = resource._strDict[evteRia.FileIsNotExist];
+                message = resource._strDict[lmResource.FileIsNotExist];
                 return false;
             }
             try
@@ -73,7 +73,7 @@ namespace renleTec
                 XmlElement root = doc.DocumentElement;
                 if (root.GetAttribute("model") != lmModules.model)
                 {
-                    message = resource._strDict[evteRia.FileInconsistent];
+                    message = resource._strDict[lmResource.FileInconsistent];
                     return false;
                 }
                 XmlElement sys = (XmlElement)root.SelectSingleNode("System");
@@ -122,7 +122,7 @@ namespace renleTec
             }
             catch (Exception)
             {
-                message = resource._strDict[evteRia.LoadFileException];
+                message = resource._strDict[lmResource.LoadFileException];
                 return false;
             }
         }

@@ -133,7 +133,7 @@ namespace H6.Tests
             ClearHandlers();
             svc.RegisterOutputInfoHandler(line => info.Add(line));
             Assert.False(Finish(svc.StartConnect));
-            Assert.Contains(evteRia.GetInstance()._strDict["ConnectionFailed"], info);
+            Assert.Contains(lmResource.GetInstance()._strDict["ConnectionFailed"], info);
             Assert.False(svc.deviceIsConnected);
         }
 

@@ -49,21 +49,21 @@ namespace H6.Tests
         public void MissingForeignAndDamagedFilesAreRefusedWithTheirMessages()
         {
             string dir = Ui.NewStartFolder();
-            var texts = evteRia.GetInstance()._strDict;
+            var texts = lmResource.GetInstance()._strDict;
             string message;
 
             Assert.False(lmDataStorage.Load(Path.Combine(dir, "none.xml"), out message));
-            Assert.Equal(texts[evteRia.FileIsNotExist], message);
+            Assert.Equal(texts[lmResource.FileIsNotExist], message);
 
             string foreign = Path.Combine(dir, "foreign.xml");
             File.WriteAllText(foreign, "<Data model=\"K100\"/>");
             Assert.False(lmDataStorage.Load(foreign, out message));
-            Assert.Equal(texts[evteRia.FileInconsistent], message);
+            Assert.Equal(texts[lmResource.FileInconsistent], message);
 
             string damaged = Path.Combine(dir, "damaged.xml");
             File.WriteAllText(damaged, "<Data model=\"H6\"><Module index=\"0\" data=\"zz");
             Assert.False(lmDataStorage.Load(damaged, out message));
-            Assert.Equal(texts[evteRia.LoadFileException], message);
+            Assert.Equal(texts[lmResource.LoadFileException], message);
 
             // A file without its System element is refused before any module block reaches the model.
             string noSystem = Path.Combine(dir, "nosystem.xml");
@@ -73,7 +73,7 @@ namespace H6.Tests
             File.WriteAllText(noSystem, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(noSystem), "<System [^>]*/>", ""));
             modules.mainOutput.leftChDelay_ = 1;
             Assert.False(lmDataStorage.Load(noSystem, out message));
-            Assert.Equal(texts[evteRia.LoadFileException], message);
+            Assert.Equal(texts[lmResource.LoadFileException], message);
             Assert.Equal(1, modules.mainOutput._leftChDelay);
         }
     

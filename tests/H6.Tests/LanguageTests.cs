@@ -24,12 +24,12 @@ namespace H6.Tests
             {
                 Control port = main.Controls.Find("labelMusicInputPort", true).Single();
                 Button button = (Button)main.Controls.Find("buttonSelectLanguage", true).Single();
-                var texts = evteRia.GetInstance()._strDict;
-                seen.Add(port.Text + "|" + texts[evteRia.ConnectionFailed]);
+                var texts = lmResource.GetInstance()._strDict;
+                seen.Add(port.Text + "|" + texts[lmResource.ConnectionFailed]);
                 button.PerformClick();
-                seen.Add(port.Text + "|" + texts[evteRia.ConnectionFailed]);
+                seen.Add(port.Text + "|" + texts[lmResource.ConnectionFailed]);
                 button.PerformClick();
-                seen.Add(port.Text + "|" + texts[evteRia.ConnectionFailed]);
+                seen.Add(port.Text + "|" + texts[lmResource.ConnectionFailed]);
             });
             Assert.Equal(new[] { "音乐输入端口|联机失败！", "Music Port|Connection failed!", "音乐输入端口|联机失败！" }, seen);
         }

@@ -138,7 +138,7 @@ namespace H6.Tests
         public void ModifyPassword_checks_old_length_and_match_then_sets_the_model()
         {
             lmSystemModule system = lmModules.GetInstance().system;
-            Dictionary<string, string> text = evteRia.GetInstance()._strDict;
+            Dictionary<string, string> text = lmResource.GetInstance()._strDict;
             byte[] keyLock = system._keyboardLockPassword, auth = system._systemAuthorityPassword;
             system._keyboardLockPassword = lmComm.lmCommProtocol.lmPassword2Binary("1234");
             system._systemAuthorityPassword = lmComm.lmCommProtocol.lmPassword2Binary("000000");
@@ -157,14 +157,14 @@ namespace H6.Tests
                             return AnswerBoxes(DialogResult.Yes, () => Field<Button>(dialog, "btnOK").PerformClick());
                         };
 
-                        Assert.Equal(new[] { text[evteRia.PasswordCannotBeEmpty] }, submit("1234", "", "5678"));
-                        Assert.Equal(new[] { text[evteRia.OldPasswordIncorrect] }, submit("0000", "5678", "5678"));
-                        Assert.Equal(new[] { string.Format(text[evteRia.PasswordLengthShouldBe6], 4) }, submit("1234", "567", "567"));
-                        Assert.Equal(new[] { text[evteRia.PasswordsIsInconsistent] }, submit("1234", "5678", "5679"));
-                        Assert.Equal(new[] { text[evteRia.NewPasswordsIsInvalid] }, submit("1234", "56a8", "56a8"));
+                        Assert.Equal(new[] { text[lmResource.PasswordCannotBeEmpty] }, submit("1234", "", "5678"));
+                        Assert.Equal(new[] { text[lmResource.OldPasswordIncorrect] }, submit("0000", "5678", "5678"));
+                        Assert.Equal(new[] { string.Format(text[lmResource.PasswordLengthShouldBe6], 4) }, submit("1234", "567", "567"));
+                        Assert.Equal(new[] { text[lmResource.PasswordsIsInconsistent] }, submit("1234", "5678", "5679"));
+                        Assert.Equal(new[] { text[lmResource.NewPasswordsIsInvalid] }, submit("1234", "56a8", "56a8"));
                         Assert.Equal(lmComm.lmCommProtocol.lmPassword2Binary("1234"), system.keyboardLockPassword);
 
-                        Assert.Equal(new[] { text[evteRia.IsChangePassword] }, submit("1234", "5678", "5678"));
+                        Assert.Equal(new[] { text[lmResource.IsChangePassword] }, submit("1234", "5678", "5678"));
                         Assert.Equal(lmComm.lmCommProtocol.lmPassword2Binary("5678"), system.keyboardLockPassword);
                         Assert.Equal(DialogResult.OK, dialog.DialogResult);
                     }
@@ -173,7 +173,7 @@ namespace H6.Tests
                         AnswerBoxes(DialogResult.OK, () => dialog.Show());
                         Field<TextBox>(dialog, "textBoxOld").Text = "000000";
                         Field<TextBox>(dialog, "textBoxNew").Text = Field<TextBox>(dialog, "textBoxConfirm").Text = "1234";
-                        Assert.Equal(new[] { string.Format(text[evteRia.PasswordLengthShouldBe6], 6) },
+                        Assert.Equal(new[] { string.Format(text[lmResource.PasswordLengthShouldBe6], 6) },
                             AnswerBoxes(DialogResult.Yes, () => Field<Button>(dialog, "btnOK").PerformClick()));
                     }
                 });

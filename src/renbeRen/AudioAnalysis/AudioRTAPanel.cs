@@ -23,7 +23,7 @@ namespace renbeRen.AudioAnalysis
         public static lmEQPanel EQPanel;
 
         private AudioAnalysis audioAnalysis = AudioAnalysis.GetInstance();
-        private evteRia resource = evteRia.GetInstance();
+        private lmResource resource = lmResource.GetInstance();
 
         public AudioRTAPanel()
         {

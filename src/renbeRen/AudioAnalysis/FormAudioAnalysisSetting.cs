@@ -24,7 +24,7 @@ namespace renbeRen.AudioAnalysis {
 
         private bool isForceClose = false;
 
-        private evteRia resource = evteRia.GetInstance();
+        private lmResource resource = lmResource.GetInstance();
 
         private SPFFTSizeCmbDT spFFTSizeCmbDT = new SPFFTSizeCmbDT();
         private TFFFTSizeCmbDT tfFFTSizeCmbDT = new TFFFTSizeCmbDT();
@@ -250,8 +250,8 @@ namespace renbeRen.AudioAnalysis {
             string msg = "";
             if (!renraNo.LoadLanguage(this, out msg)) {
                 MessageBox.Show(
-                    msg + Environment.NewLine + evteRia.GetInstance()._strDict["LoadLanguageFailed"],
-                    evteRia.GetInstance()._strDict["LoadLanguage"],
+                    msg + Environment.NewLine + lmResource.GetInstance()._strDict["LoadLanguageFailed"],
+                    lmResource.GetInstance()._strDict["LoadLanguage"],
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error
                     );

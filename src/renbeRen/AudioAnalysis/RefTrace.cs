@@ -59,7 +59,7 @@ namespace renbeRen.AudioAnalysis
             return str;
         }
 
-        public evteRia resource { get { return evteRia.GetInstance(); } }
+        public lmResource resource { get { return lmResource.GetInstance(); } }
 
         public string NewLine { get { return Environment.NewLine; } }
 

@@ -191,7 +191,7 @@ namespace renbeRen.AudioAnalysis
 		/// <returns></returns>
 		public static string WindowFunctionToString(WindowFunction window)
 		{
-			renleTec.evteRia r = renleTec.evteRia.GetInstance();
+			renleTec.lmResource r = renleTec.lmResource.GetInstance();
 			switch (window)
 			{
 				case WindowFunction.HannWindow:

@@ -44,8 +44,8 @@ namespace renbeRen.Gui
             string name = "";
             if (!renraNo.LoadLanguage(this, out name))
             {
-                MessageBox.Show(name + Environment.NewLine + renleTec.evteRia.GetInstance()._strDict["LoadLanguageFailed"],
-                    renleTec.evteRia.GetInstance()._strDict["LoadLanguage"],
+                MessageBox.Show(name + Environment.NewLine + renleTec.lmResource.GetInstance()._strDict["LoadLanguageFailed"],
+                    renleTec.lmResource.GetInstance()._strDict["LoadLanguage"],
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 
                 

@@ -30,7 +30,7 @@ namespace renbeRen.solvaTor.Controls
         public event EventHandler<EventArgs> SelectedIndexChanged;
 
         private int _selectedIndex = -1;
-        public renleTec.evteRia resource = renleTec.evteRia.GetInstance();
+        public renleTec.lmResource resource = renleTec.lmResource.GetInstance();
 
         public lmModuleSelect()
         {
@@ -277,7 +277,7 @@ namespace renbeRen.solvaTor.Controls
             moduleIndex.Add(6); //AUX Header
             if (renleTec.lmModules.GetInstance().auxIsLinkage)
             {
-                resource._headerDict[6] = renleTec.evteRia.GetInstance()._strDict["AUXLinkageHeader"];
+                resource._headerDict[6] = renleTec.lmResource.GetInstance()._strDict["AUXLinkageHeader"];
             }
             else
             {
@@ -297,7 +297,7 @@ namespace renbeRen.solvaTor.Controls
             moduleIndex.Add(6); //AUX Header
             if (renleTec.lmModules.GetInstance().auxIsLinkage)
             {
-                resource._headerDict[6] = renleTec.evteRia.GetInstance()._strDict["AUXLinkageHeader"];
+                resource._headerDict[6] = renleTec.lmResource.GetInstance()._strDict["AUXLinkageHeader"];
             }
             else
             {
@@ -318,7 +318,7 @@ namespace renbeRen.solvaTor.Controls
             moduleIndex.Add(6); //AUX Header
             if (renleTec.lmModules.GetInstance().auxIsLinkage)
             {
-                resource._headerDict[6] = renleTec.evteRia.GetInstance()._strDict["AUXLinkageHeader"];
+                resource._headerDict[6] = renleTec.lmResource.GetInstance()._strDict["AUXLinkageHeader"];
             }
             else
             {

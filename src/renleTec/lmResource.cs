@@ -4,7 +4,7 @@
  * string constants declared below. The single instance is built by a static field initializer and
  * the constructor is private, so GetInstance is the only way in and every reader sees the same
  * dictionaries. Init runs once from that constructor and fills all three tables; callers fetch a
- * text by passing one of the constants, such as _strDict[evteRia.Tip].
+ * text by passing one of the constants, such as _strDict[lmResource.Tip].
  */
 using System.Collections.Generic;
 
@@ -13,14 +13,14 @@ namespace renleTec
     /// <summary>
     /// 程序资源
     /// </summary>
-    public class evteRia
+    public class lmResource
     {
         /// <summary>
         /// Private, so no second copy of the tables can be made. The dictionaries are created by
         /// their field initializers before this body runs, which is why Init can add to them
         /// straight away.
         /// </summary>
-        private evteRia()
+        private lmResource()
         {
             Init();
         }
@@ -30,7 +30,7 @@ namespace renleTec
         /// any caller can reach this method. If Init threw during that step, for example on a
         /// duplicate key, every access to the class would fail with TypeInitializationException.
         /// </summary>
-        public static evteRia GetInstance()
+        public static lmResource GetInstance()
         {
             return _instance;
         }
@@ -227,7 +227,7 @@ namespace renleTec
         /// the instance field initializers before Init, and the string keys are compile-time
         /// constants.
         /// </summary>
-        private static readonly evteRia _instance = new evteRia();
+        private static readonly lmResource _instance = new lmResource();
 
 
         // 按钮字符串
