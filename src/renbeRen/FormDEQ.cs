@@ -215,7 +215,7 @@ namespace renbeRen
             {
                 MessageBox.Show(errString + "\r\n" + lmResource.GetInstance()._strDict["LoadLanguageFailed"], lmResource.GetInstance()._strDict["LoadLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            if (belreVex.GetInstance().isChinese)
+            if (lmConfig.GetInstance().isChinese)
             {
                 picInstruction.BackgroundImage = Properties.Resources.Instruction_cn;
             }

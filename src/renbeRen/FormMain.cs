@@ -231,7 +231,7 @@ namespace renbeRen
 
         private void UpdateSelectedLanguageButton()
         {
-            renleTec.belreVex configData = renleTec.belreVex.GetInstance();
+            renleTec.lmConfig configData = renleTec.lmConfig.GetInstance();
             if (configData.defaultLanguage == configData.LanguageList[0])
             {
                 buttonSelectLanguage.BackgroundImage = Properties.Resources.EnglishLang;
@@ -244,7 +244,7 @@ namespace renbeRen
 
         private void buttonSelectLanguage_Click(object sender, EventArgs e)
         {
-            renleTec.belreVex configData = renleTec.belreVex.GetInstance();
+            renleTec.lmConfig configData = renleTec.lmConfig.GetInstance();
             if (configData.defaultLanguage == configData.LanguageList[0])
             {
                 configData.defaultLanguage = configData.LanguageList[1];

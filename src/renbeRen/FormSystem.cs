@@ -100,7 +100,7 @@ namespace renbeRen
         public void UpdateCurrentDeviceModeLabel()
         {
             string s = "Current Mode:";
-            if (renleTec.belreVex.GetInstance().isChinese)
+            if (renleTec.lmConfig.GetInstance().isChinese)
             {
                 s = "当前模式:";
             }
@@ -785,7 +785,7 @@ namespace renbeRen
 
         public void UpdateFilesGridViewHeader()
         {
-            if (renleTec.belreVex.GetInstance().isChinese)
+            if (renleTec.lmConfig.GetInstance().isChinese)
             {
                 dgvFile.Columns[0].HeaderCell.Value = "序号";
                 dgvFile.Columns[1].HeaderCell.Value = "(电脑)数据名称";

@@ -24,7 +24,7 @@ using norviNo;
 namespace renbeRen
 {
     /// <summary>
-    /// All members are static, so the language state lives in belreVex and lmResource, not in this
+    /// All members are static, so the language state lives in lmConfig and lmResource, not in this
     /// class.
     /// </summary>
     public static class renraNo
@@ -41,7 +41,7 @@ namespace renbeRen
         {
             // Reads the configured language on every call rather than caching it, so a change made
             // through SetDefaultLanguage is seen by the next load.
-            return belreVex.GetInstance().defaultLanguage;
+            return lmConfig.GetInstance().defaultLanguage;
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace renbeRen
         /// </summary>
         public static bool SetDefaultLanguage(string lang, out string result)
         {
-            belreVex.GetInstance().defaultLanguage = lang;
+            lmConfig.GetInstance().defaultLanguage = lang;
             result = "修改默认语言成功";
             return true;
         }
@@ -69,7 +69,7 @@ namespace renbeRen
         /// </summary>
         public static bool LoadLanguage(Form form, out string result)
         {
-            string lang = belreVex.GetInstance().defaultLanguage;
+            string lang = lmConfig.GetInstance().defaultLanguage;
             // Both tables are keyed by the lower-cased control name, so lookups below must also
             // lower-case Name to match.
             Hashtable hashText = ReadXMLText(form.Name, lang);

@@ -23,7 +23,7 @@ namespace H6.Tests
         // The settings load once, into lmTCPClient too; it must happen before a test sets the address.
         static CommTests()
         {
-            belreVex.GetInstance();
+            lmConfig.GetInstance();
         }
 
         [Fact]
@@ -146,10 +146,10 @@ namespace H6.Tests
             {
                 lmTCPClient.remoteIpAddress = IPAddress.Loopback;
                 lmTCPClient.remotePort = 18889;
-                belreVex.GetInstance().SaveToConfigFile();
+                lmConfig.GetInstance().SaveToConfigFile();
                 lmTCPClient.remoteIpAddress = IPAddress.Parse("127.0.0.2");
                 lmTCPClient.remotePort = 1;
-                typeof(belreVex).GetMethod("LoadFromConfigFile", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(belreVex.GetInstance(), null);
+                typeof(lmConfig).GetMethod("LoadFromConfigFile", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lmConfig.GetInstance(), null);
                 Assert.Equal(IPAddress.Loopback, lmTCPClient.remoteIpAddress);
                 Assert.Equal(18889, lmTCPClient.remotePort);
             }
@@ -157,7 +157,7 @@ namespace H6.Tests
             {
                 lmTCPClient.remoteIpAddress = ip;
                 lmTCPClient.remotePort = port;
-                belreVex.GetInstance().SaveToConfigFile();
+                lmConfig.GetInstance().SaveToConfigFile();
             }
         }
 

@@ -81,7 +81,7 @@ namespace H6.Tests
         public void SaveAndLoadFromTheSystemPageWriteTheBackupToTheDevice()
         {
             Ui.NewStartFolder();
-            belreVex.GetInstance();
+            lmConfig.GetInstance();
             lmCommService svc = lmCommService.GetInstance();
             lmModules modules = lmModules.GetInstance();
             using (DeviceStandIn device = new DeviceStandIn())

@@ -39,9 +39,9 @@ namespace H6.Tests
         {
             RunMain(main =>
             {
-                foreach (string lang in belreVex.GetInstance().LanguageList)
+                foreach (string lang in lmConfig.GetInstance().LanguageList)
                 {
-                    belreVex.GetInstance().defaultLanguage = lang;
+                    lmConfig.GetInstance().defaultLanguage = lang;
                     XmlDocument pack = new XmlDocument();
                     pack.LoadXml(File.ReadAllText(renraNo.LanguageDir + lang + ".xml"));
                     FormAUX aux = new FormAUX1(main.EQPanel);
@@ -77,7 +77,7 @@ namespace H6.Tests
         static void RunMain(Action<FormMain> job)
         {
             Ui.NewStartFolder();
-            belreVex.GetInstance().defaultLanguage = "Chinese";
+            lmConfig.GetInstance().defaultLanguage = "Chinese";
             Ui.Run(() =>
             {
                 Exception error = null;
@@ -86,7 +86,7 @@ namespace H6.Tests
                 {
                     try { job(main); }
                     catch (Exception ex) { error = ex; }
-                    belreVex.GetInstance().defaultLanguage = "Chinese";
+                    lmConfig.GetInstance().defaultLanguage = "Chinese";
                     main.Close();
                 };
                 Application.Run(main);

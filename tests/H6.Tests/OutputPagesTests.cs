@@ -95,7 +95,7 @@ namespace H6.Tests
         public void Pages_opened_again_keep_their_handlers_and_slider_limits()
         {
             Ui.NewStartFolder();
-            belreVex.GetInstance();
+            lmConfig.GetInstance();
             lmComm.lmCommService svc = lmComm.lmCommService.GetInstance();
             foreach (string name in new[] { "_connectEnd", "_offline", "_outputInfo" })
                 typeof(lmComm.lmCommService).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(svc, null);

@@ -149,7 +149,7 @@ namespace renbeRen.AudioAnalysis
                         // The device is stored and the config file written only after a successful
                         // Resume, so a failed start keeps the earlier saved choice.
                         AudioAnalysis.audioParam.inputDeviceDescription = CaptureDevices[devIndex].description;
-                        belreVex.GetInstance().SaveToConfigFile();
+                        lmConfig.GetInstance().SaveToConfigFile();
 
                         return true;
                     }

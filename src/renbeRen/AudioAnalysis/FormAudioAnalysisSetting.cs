@@ -301,7 +301,7 @@ namespace renbeRen.AudioAnalysis {
 
         private bool isChinese {
             get {
-                return belreVex.GetInstance().isChinese;
+                return lmConfig.GetInstance().isChinese;
             }
         }
 
@@ -388,10 +388,10 @@ namespace renbeRen.AudioAnalysis {
                 }
                 
                 // 保留设置。
-                belreVex.GetInstance().SaveToConfigFile();
+                lmConfig.GetInstance().SaveToConfigFile();
             } else if (sender.Equals(cmbOutputSignal)) {
                 AudioAnalysis.audioParam.output_signal_type_index = cmbOutputSignal.SelectedIndex;
-                belreVex.GetInstance().SaveToConfigFile();
+                lmConfig.GetInstance().SaveToConfigFile();
                 ReOutputSignal();
             }
         }
@@ -428,7 +428,7 @@ namespace renbeRen.AudioAnalysis {
             CurrDelayBox.UpdateDelay(sliderDelay);
 
             AudioAnalysis.audioParam.delay = sliderDelay.time;
-            belreVex.GetInstance().SaveToConfigFile();
+            lmConfig.GetInstance().SaveToConfigFile();
         }
 
         private void UpdateDelayWithSamplingRateChanged() {
@@ -449,7 +449,7 @@ namespace renbeRen.AudioAnalysis {
 
             // 保留设置。
             if (audioAnalysis.isON)
-                belreVex.GetInstance().SaveToConfigFile();
+                lmConfig.GetInstance().SaveToConfigFile();
         }
 
         private bool TryStart() {
@@ -482,7 +482,7 @@ namespace renbeRen.AudioAnalysis {
 
             if (audioAnalysis.Resume(selectedDevice, format)) {
                 panelCapture.Enabled = true;
-                belreVex.GetInstance().SaveToConfigFile();
+                lmConfig.GetInstance().SaveToConfigFile();
             }
 
             chkBoxPause.Uncheck();
@@ -811,7 +811,7 @@ namespace renbeRen.AudioAnalysis {
 
         private void SaveDelayParam() {
             AudioAnalysis.audioParam.delay = currMeasResult.time;
-            belreVex.GetInstance().SaveToConfigFile();
+            lmConfig.GetInstance().SaveToConfigFile();
         }
 
         private void ReOutputSignal() {
@@ -845,7 +845,7 @@ namespace renbeRen.AudioAnalysis {
                 OutputDevice selectedDevice = cmbWaveOutDevice.SelectedItem as OutputDevice;
                 if (selectedDevice != null) {
                     AudioAnalysis.audioParam.outputDeviceDescription = selectedDevice.description;
-                    belreVex.GetInstance().SaveToConfigFile();
+                    lmConfig.GetInstance().SaveToConfigFile();
                 }
             } else {
                 cmbWindowFunction.Enabled = true;
@@ -974,7 +974,7 @@ namespace renbeRen.AudioAnalysis {
                 }
             }
             
-            belreVex.GetInstance().SaveToConfigFile();
+            lmConfig.GetInstance().SaveToConfigFile();
         }
 
         private TraceGroup GetGroup(RefTraceGroupNum gn) {

@@ -123,7 +123,7 @@ namespace renbeRen.AudioAnalysis
         {
             get
             {
-                if (renleTec.belreVex.GetInstance().isChinese)
+                if (renleTec.lmConfig.GetInstance().isChinese)
                 {
                     return "参考曲线信息";
                 }

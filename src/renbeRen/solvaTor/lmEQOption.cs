@@ -262,8 +262,8 @@ namespace renbeRen.solvaTor
         }
         public void LoadLanguage()
         {
-            belreVex config = belreVex.GetInstance();
-            if (config.defaultLanguage == belreVex.GetInstance().LanguageList[0])
+            lmConfig config = lmConfig.GetInstance();
+            if (config.defaultLanguage == lmConfig.GetInstance().LanguageList[0])
             {
                
             }

@@ -1,6 +1,6 @@
 /*
  * Image button showing a connection state, whose picture, enabled flag and width follow the
- * language set in belreVex. Setting State picks the background from three language-dependent
+ * language set in lmConfig. Setting State picks the background from three language-dependent
  * images and enables or disables the button. UpdateLanguage resizes the button for the current
  * language and re-applies the stored state so the image matches.
  */
@@ -116,7 +116,7 @@ namespace renbeRen.solvaTor.Controls
             get
             {
                 //语言对应
-                renleTec.belreVex conf = renleTec.belreVex.GetInstance();
+                renleTec.lmConfig conf = renleTec.lmConfig.GetInstance();
                 return conf.isChinese;
             }
         }

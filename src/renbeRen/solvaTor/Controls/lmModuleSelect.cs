@@ -129,8 +129,8 @@ namespace renbeRen.solvaTor.Controls
             g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;            
             
-            belreVex lConfig = belreVex.GetInstance();
-            bool isCN = (lConfig.defaultLanguage == belreVex.GetInstance().LanguageList[0]);
+            lmConfig lConfig = lmConfig.GetInstance();
+            bool isCN = (lConfig.defaultLanguage == lmConfig.GetInstance().LanguageList[0]);
 
             Rectangle rt = this.ClientRectangle;
             rt.Width -= 1;

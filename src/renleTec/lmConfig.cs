@@ -11,7 +11,7 @@ namespace renleTec
     #region cfg
     // 整个工程使用到的配置选项
     //
-    public class belreVex
+    public class lmConfig
     {
         /// <summary>
         /// 语言选项的种类说明
@@ -27,7 +27,7 @@ namespace renleTec
         /// 构造函数
         /// 可以通过配置文件来初始化默认选项
         /// </summary>
-        private belreVex()
+        private lmConfig()
         {
             LoadFromConfigFile();
 
@@ -44,7 +44,7 @@ namespace renleTec
         /// <summary>
         /// 获取唯一实例
         /// </summary>
-        public static belreVex GetInstance()
+        public static lmConfig GetInstance()
         {
             return _instance;
         }
@@ -298,7 +298,7 @@ namespace renleTec
         /// <summary>
         /// 唯一实例
         /// </summary>
-        private static belreVex _instance = new belreVex();
+        private static lmConfig _instance = new lmConfig();
     }
     #endregion
 }
