@@ -211,7 +211,7 @@ namespace renbeRen
         public void LoadLanguage()
         {
             string errString = "";
-            if (!renraNo.LoadLanguage(this, out errString))
+            if (!lmLanguage.LoadLanguage(this, out errString))
             {
                 MessageBox.Show(errString + "\r\n" + lmResource.GetInstance()._strDict["LoadLanguageFailed"], lmResource.GetInstance()._strDict["LoadLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

@@ -432,7 +432,7 @@ namespace renbeRen
         public void LoadLanguage()
         {
             string strMessage = "";
-            if (!renraNo.LoadLanguage(this, out strMessage))
+            if (!lmLanguage.LoadLanguage(this, out strMessage))
                 MessageBox.Show(strMessage + Environment.NewLine + 
                                 lmResource.GetInstance()._strDict["LoadLanguageFailed"],
                                 lmResource.GetInstance()._strDict["LoadLanguage"], 

@@ -214,7 +214,7 @@ namespace renbeRen {
         #region "LANGUAGE"
         public void LoadLanguage() {
             String errMsg;
-            if (!renraNo.LoadLanguage(this, out errMsg))
+            if (!lmLanguage.LoadLanguage(this, out errMsg))
                 MessageBox.Show(errMsg + Environment.NewLine + lmResource.GetInstance()._strDict["LoadLanguageFailed"],
                     lmResource.GetInstance()._strDict["LoadLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             

@@ -224,7 +224,7 @@ namespace renbeRen
         ------------------------------------------------------------------------------*/
         private void InitLanguage()
         {
-            renraNo.ExportLangPackages();
+            lmLanguage.ExportLangPackages();
 
             this.UpdateSelectedLanguageButton();
         }
@@ -260,7 +260,7 @@ namespace renbeRen
 
         private void UpdateLanguage()
         {
-            renraNo.LoadDict();
+            lmLanguage.LoadDict();
 
             // 对主窗体进行语言包加载
             this.LoadLanguage();
@@ -317,7 +317,7 @@ namespace renbeRen
         public void LoadLanguage()
         {
             string errTextBoxName;
-            if (renraNo.LoadLanguage(this, out errTextBoxName) == false)
+            if (lmLanguage.LoadLanguage(this, out errTextBoxName) == false)
             {
                 MessageBox.Show(errTextBoxName + Environment.NewLine + resource._strDict["LoadLanguageFailed"],
                                 resource._strDict["LoadLanguage"],
@@ -615,7 +615,7 @@ namespace renbeRen
         public void AUXLinkageChanged(object sender, EventArgs e)
         {
             // 重新加载一遍语言包以更新
-            renraNo.LoadDict();
+            lmLanguage.LoadDict();
 
             lmModuleSelect.InitUIFormData();
             if ((modules.auxIsLinkage == true) &&
@@ -728,7 +728,7 @@ namespace renbeRen
             this.InitVolumeFromData();
 
 
-            renraNo.LoadDict();                             // 刷新语言字段
+            lmLanguage.LoadDict();                             // 刷新语言字段
 
             lmModuleSelect.InitUIFormData();
             if (formMusic != null)

@@ -43,7 +43,7 @@ namespace renbeRen
         private void FormModifyPassword_Load(object sender, EventArgs e)
         {
             string failedStr = "";
-            if (!renraNo.LoadLanguage(this, out failedStr))
+            if (!lmLanguage.LoadLanguage(this, out failedStr))
             {
                 MessageBox.Show(failedStr + Environment.NewLine + resource._strDict["LoadLanguageFailed"],
                     resource._strDict["LoadLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -304,7 +304,7 @@ namespace renbeRen
         public void LoadLanguage()
         {
             string errorMsg = "";
-            if (!renraNo.LoadLanguage(this, out errorMsg))
+            if (!lmLanguage.LoadLanguage(this, out errorMsg))
             {
                 MessageBox.Show(errorMsg + Environment.NewLine + lmResource.GetInstance()._strDict["LoadLanguageFailed"],
                     lmResource.GetInstance()._strDict["LoadLanguage"],

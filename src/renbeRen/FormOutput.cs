@@ -145,13 +145,13 @@ namespace renbeRen
         public void LoadLanguage()
         {
             string failedStr = "";
-            if (!renraNo.LoadLanguage(this, out failedStr))
+            if (!lmLanguage.LoadLanguage(this, out failedStr))
             {
                 MessageBox.Show(failedStr + Environment.NewLine + renleTec.lmResource.GetInstance()._strDict["LoadLanguageFailed"],
                     renleTec.lmResource.GetInstance()._strDict["LoadLanguage"],
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            if (!renraNo.LoadLanguage(EQForm, out failedStr))
+            if (!lmLanguage.LoadLanguage(EQForm, out failedStr))
             {
                 MessageBox.Show(failedStr + Environment.NewLine + renleTec.lmResource.GetInstance()._strDict["LoadLanguageFailed"],
                     renleTec.lmResource.GetInstance()._strDict["LoadLanguage"],

@@ -775,7 +775,7 @@ namespace renbeRen
         public void LoadLanguage()
         {
             string message = "";
-            if (!renraNo.LoadLanguage(this, out message))
+            if (!lmLanguage.LoadLanguage(this, out message))
             {
                 MessageBox.Show(message + Environment.NewLine + resource._strDict["LoadLanguageFailed"], resource._strDict["LoadLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -800,13 +800,13 @@ namespace renbeRen
         private void ChangeLanguage(string language)
         {
             string message = "";
-            if (renraNo.SetDefaultLanguage(language, out message))
+            if (lmLanguage.SetDefaultLanguage(language, out message))
             {
-                renraNo.LoadDict();
+                lmLanguage.LoadDict();
                 //FormCollection 包含所有由本应用程序创建的窗体。    
                 foreach (Form _frm in Application.OpenForms)
                 {
-                    if (!renraNo.LoadLanguage(_frm, out message))
+                    if (!lmLanguage.LoadLanguage(_frm, out message))
                     {
                         MessageBox.Show(message + Environment.NewLine + renleTec.lmResource.GetInstance()._strDict["LoadLanguageFailed"], renleTec.lmResource.GetInstance()._strDict["LoadLanguage"], MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }

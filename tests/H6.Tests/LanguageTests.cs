@@ -43,7 +43,7 @@ namespace H6.Tests
                 {
                     lmConfig.GetInstance().defaultLanguage = lang;
                     XmlDocument pack = new XmlDocument();
-                    pack.LoadXml(File.ReadAllText(renraNo.LanguageDir + lang + ".xml"));
+                    pack.LoadXml(File.ReadAllText(lmLanguage.LanguageDir + lang + ".xml"));
                     FormAUX aux = new FormAUX1(main.EQPanel);
                     Form[] pages =
                     {
@@ -55,7 +55,7 @@ namespace H6.Tests
                     foreach (Form page in pages)
                     {
                         string result;
-                        Assert.True(renraNo.LoadLanguage(page, out result), lang + " " + page.Name + ": " + result);
+                        Assert.True(lmLanguage.LoadLanguage(page, out result), lang + " " + page.Name + ": " + result);
                         XmlNodeList entries = pack.DocumentElement.SelectNodes("Form[Name='" + page.Name + "']/Controls/Control");
                         Assert.NotEqual(0, entries.Count);
                         foreach (XmlElement entry in entries)

@@ -248,7 +248,7 @@ namespace renbeRen.AudioAnalysis {
 
         public void LoadLanguage() {
             string msg = "";
-            if (!renraNo.LoadLanguage(this, out msg)) {
+            if (!lmLanguage.LoadLanguage(this, out msg)) {
                 MessageBox.Show(
                     msg + Environment.NewLine + lmResource.GetInstance()._strDict["LoadLanguageFailed"],
                     lmResource.GetInstance()._strDict["LoadLanguage"],

@@ -42,7 +42,7 @@ namespace renbeRen.Gui
         private void LoadLanguage()
         {
             string name = "";
-            if (!renraNo.LoadLanguage(this, out name))
+            if (!lmLanguage.LoadLanguage(this, out name))
             {
                 MessageBox.Show(name + Environment.NewLine + renleTec.lmResource.GetInstance()._strDict["LoadLanguageFailed"],
                     renleTec.lmResource.GetInstance()._strDict["LoadLanguage"],

@@ -27,7 +27,7 @@ namespace renbeRen
     /// All members are static, so the language state lives in lmConfig and lmResource, not in this
     /// class.
     /// </summary>
-    public static class renraNo
+    public static class lmLanguage
     {
         //文件的后缀
         static readonly string ExtensionName = ".xml";
