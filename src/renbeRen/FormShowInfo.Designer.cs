@@ -30,7 +30,7 @@ namespace renbeRen
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormShowInfo));
             this.textBox = new System.Windows.Forms.TextBox();
-            this.btnConfirm = new renbeRen.solvaTor.Controls.landeTia();
+            this.btnConfirm = new renbeRen.solvaTor.Controls.lmButton();
             this.SuspendLayout();
             // 
             // textBox
@@ -88,6 +88,6 @@ namespace renbeRen
         #endregion
 
         private System.Windows.Forms.TextBox textBox;
-        private renbeRen.solvaTor.Controls.landeTia btnConfirm;
+        private renbeRen.solvaTor.Controls.lmButton btnConfirm;
     }
 }

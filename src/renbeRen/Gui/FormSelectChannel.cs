@@ -16,9 +16,9 @@ namespace renbeRen.Gui
 	    private int count_down = 10;
 
         private System.ComponentModel.IContainer components = null;
-        private landeTia btnRightCh;
-        private landeTia btnLeftCh;
-        private landeTia btnCancel;
+        private lmButton btnRightCh;
+        private lmButton btnLeftCh;
+        private lmButton btnCancel;
         private System.Windows.Forms.Timer timer;
         private System.Windows.Forms.Panel panel1;
 
@@ -111,9 +111,9 @@ namespace renbeRen.Gui
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.btnRightCh = new landeTia();
-            this.btnLeftCh = new landeTia();
-            this.btnCancel = new landeTia();
+            this.btnRightCh = new lmButton();
+            this.btnLeftCh = new lmButton();
+            this.btnCancel = new lmButton();
             this.timer = new System.Windows.Forms.Timer(this.components);
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel1.SuspendLayout();

@@ -35,7 +35,7 @@ namespace renbeRen.solvaTor.Controls
         /// Visual state of the thumb. Pressed also means a drag is in progress, because OnMouseMove
         /// only moves the thumb in that state.
         /// </summary>
-        public enum landeTiaState
+        public enum lmButtonState
         {
             Normal = 0,
             Hover = 1,
@@ -79,7 +79,7 @@ namespace renbeRen.solvaTor.Controls
         private Rectangle thumbDestRect;
 
         
-        private landeTiaState _btnState = landeTiaState.Normal;
+        private lmButtonState _btnState = lmButtonState.Normal;
         private Boolean mouseInBtn = false;
         /// <summary>
         /// Distance from the pointer to the thumb centre at press time. Keeping it while dragging
@@ -286,7 +286,7 @@ namespace renbeRen.solvaTor.Controls
         {
             if (PointInRect(e.Location, thumbDestRect))
             {
-                _btnState = landeTiaState.Pressed;
+                _btnState = lmButtonState.Pressed;
                 // Example: thumb centre at 70 pressed at x = 72 gives -2, and later moves place
                 // the centre 2 pixels left of the pointer.
                 mouseDownXOffset = thumbBtnX - e.X;
@@ -317,11 +317,11 @@ namespace renbeRen.solvaTor.Controls
         {
             if (PointInRect(e.Location, thumbDestRect))
             {
-                _btnState = landeTiaState.Hover;
+                _btnState = lmButtonState.Hover;
             }
             else
             {
-                _btnState = landeTiaState.Normal;
+                _btnState = lmButtonState.Normal;
             }
 
             Invalidate();
@@ -332,7 +332,7 @@ namespace renbeRen.solvaTor.Controls
         {
             base.OnMouseLeave(e);
             this.mouseInBtn = false;
-            _btnState = landeTiaState.Normal;
+            _btnState = lmButtonState.Normal;
             this.Invalidate();
         }
 
@@ -342,7 +342,7 @@ namespace renbeRen.solvaTor.Controls
         /// </summary>
         protected override void OnMouseMove(MouseEventArgs e)
         {
-            if (_btnState == landeTiaState.Pressed)
+            if (_btnState == lmButtonState.Pressed)
             {
                 // Example: Width 141, range 0 to 100, centre at x = 70. (70 - 10) * 100 / 121 =
                 // 49.59, which rounds to 50. Value2XCoordinate(50) = 70.5, which rounds to 71, so
@@ -358,7 +358,7 @@ namespace renbeRen.solvaTor.Controls
                 {
                     if (mouseInBtn == false)
                     {
-                        _btnState = landeTiaState.Hover;
+                        _btnState = lmButtonState.Hover;
                         Invalidate();
                         mouseInBtn = true;
                     }
@@ -368,7 +368,7 @@ namespace renbeRen.solvaTor.Controls
                     if (mouseInBtn == true)
                     {
                         mouseInBtn = false;
-                        _btnState = landeTiaState.Normal;
+                        _btnState = lmButtonState.Normal;
                         Invalidate();
                     }
                 }
@@ -497,15 +497,15 @@ namespace renbeRen.solvaTor.Controls
             {
                 switch (_btnState)
                 {
-                    case landeTiaState.Normal:
+                    case lmButtonState.Normal:
                         RenderNormalThumb(g);
                         break;
 
-                    case landeTiaState.Hover:
+                    case lmButtonState.Hover:
                         RenderHoverThumb(g);
                         break;
 
-                    case landeTiaState.Pressed:
+                    case lmButtonState.Pressed:
                         RenderPressedThumb(g);
                         break;
                 }

@@ -26,7 +26,7 @@ namespace renbeRen.solvaTor.Controls {
         /// DrawThumbButton draws Normal with the default image and both Hover and Pressed with the
         /// hot image; any other state falls to its default branch and no thumb is drawn.
         /// </summary>
-        public enum landeTiaState {
+        public enum lmButtonState {
             Normal,
             Hover,
             Pressed,
@@ -77,7 +77,7 @@ namespace renbeRen.solvaTor.Controls {
         private Rectangle sourRect = new Rectangle();
 
         //button states
-        private landeTiaState _btnState = new landeTiaState();
+        private lmButtonState _btnState = new lmButtonState();
         //鼠标是否在slider拖动点上
         bool mouseInBtn = false;
         // 鼠标按钮左键按下时相对于拖动点的偏移位置
@@ -243,7 +243,7 @@ namespace renbeRen.solvaTor.Controls {
             // grab point. For example, a centre at 100 and a click at 104 give an offset of -4,
             // and moving to 150 puts the centre at 146.
             if(PointInRect(e.Location, destRect)) {
-                _btnState = landeTiaState.Pressed;
+                _btnState = lmButtonState.Pressed;
                 mouseDownYOffset = thumbBtnY - e.Y;
                 Invalidate();
             } else {
@@ -262,9 +262,9 @@ namespace renbeRen.solvaTor.Controls {
             // On release the state depends on where the pointer is, so the thumb stays highlighted
             // if the button is let go over it.
             if(PointInRect(e.Location, destRect))
-                _btnState = landeTiaState.Hover;
+                _btnState = lmButtonState.Hover;
             else
-                _btnState = landeTiaState.Normal;
+                _btnState = lmButtonState.Normal;
             Invalidate();
 
             base.OnMouseUp(e);
@@ -273,7 +273,7 @@ namespace renbeRen.solvaTor.Controls {
         protected override void OnMouseLeave(EventArgs e) {
             base.OnMouseLeave(e);
             mouseInBtn = false;
-            _btnState = landeTiaState.Normal;
+            _btnState = lmButtonState.Normal;
             Invalidate();
         }
         /// <summary>
@@ -282,13 +282,13 @@ namespace renbeRen.solvaTor.Controls {
         /// limits repaints to the moments the pointer enters or leaves the thumb.
         /// </summary>
         protected override void OnMouseMove(MouseEventArgs e) {
-            if(_btnState == landeTiaState.Pressed) {
+            if(_btnState == lmButtonState.Pressed) {
                 thumbBtnY = mouseDownYOffset + e.Y;
                 Value = YCoordinate2Value(_thumbBtnY);
             } else if(PointInRect(e.Location, destRect)) {
                 if(!mouseInBtn) {
                     // 鼠标进入按钮区域则高亮刷新按钮
-                    _btnState = landeTiaState.Hover;
+                    _btnState = lmButtonState.Hover;
                     Invalidate();
                     mouseInBtn = true;
                 }
@@ -296,7 +296,7 @@ namespace renbeRen.solvaTor.Controls {
                 // 鼠标离开按钮区域则正常刷新按钮
                 if(mouseInBtn) {
                     mouseInBtn = false;
-                    _btnState = landeTiaState.Normal;
+                    _btnState = lmButtonState.Normal;
                     Invalidate();
                 }
             }
@@ -394,13 +394,13 @@ namespace renbeRen.solvaTor.Controls {
         /// <param name="g">绘制上下文</param>
         private void DrawThumbButton(Graphics g) {
             switch(_btnState) {
-                case landeTiaState.Normal:
+                case lmButtonState.Normal:
                     RenderNormalImage(g);
                     break;
-                case landeTiaState.Hover:
+                case lmButtonState.Hover:
                     RenderHotImage(g);
                     break;
-                case landeTiaState.Pressed:
+                case lmButtonState.Pressed:
                     RenderPushImage(g);
                     break;
                 default:

@@ -1,6 +1,6 @@
 /*
  * Rounded push button painted in the colours of the current skin. The pointer sets one of the
- * landeTiaState looks: Hover lightens the face, Pressed darkens it, and PressLeave (pressed, then
+ * lmButtonState looks: Hover lightens the face, Pressed darkens it, and PressLeave (pressed, then
  * moved off the button) looks like Normal. Disabled shows grey text and border.
  */
 using System;
@@ -10,16 +10,16 @@ using System.Windows.Forms;
 
 namespace renbeRen.solvaTor.Controls
 {
-    public class landeTia : Button
+    public class lmButton : Button
     {
         static Color overColor = Color.FromArgb(32, 255, 255, 255);
         static Color pressedColor = Color.FromArgb(32, 32, 32, 32);
 
         private int _CornerRadius = 3;
-        private lmHSlider.landeTiaState _state = lmHSlider.landeTiaState.Normal;
+        private lmHSlider.lmButtonState _state = lmHSlider.lmButtonState.Normal;
         private System.ComponentModel.IContainer components;
 
-        public landeTia()
+        public lmButton()
         {
             InitializeComponent();
             Init();
@@ -49,13 +49,13 @@ namespace renbeRen.solvaTor.Controls
         protected override void OnMouseEnter(EventArgs e)
         {
             base.OnMouseEnter(e);
-            SetState(lmHSlider.landeTiaState.Hover);
+            SetState(lmHSlider.lmButtonState.Hover);
         }
 
         protected override void OnMouseLeave(EventArgs e)
         {
             base.OnMouseLeave(e);
-            SetState(lmHSlider.landeTiaState.Normal);
+            SetState(lmHSlider.lmButtonState.Normal);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -63,7 +63,7 @@ namespace renbeRen.solvaTor.Controls
             base.OnMouseDown(e);
             if (e.Button == MouseButtons.Left)
             {
-                SetState(lmHSlider.landeTiaState.Pressed);
+                SetState(lmHSlider.lmButtonState.Pressed);
             }
         }
 
@@ -73,13 +73,13 @@ namespace renbeRen.solvaTor.Controls
             // The button keeps the mouse captured while pressed, so leaving and coming back are
             // seen here rather than in OnMouseLeave.
             bool inside = ClientRectangle.Contains(e.Location);
-            if (_state == lmHSlider.landeTiaState.Pressed && !inside)
+            if (_state == lmHSlider.lmButtonState.Pressed && !inside)
             {
-                SetState(lmHSlider.landeTiaState.PressLeave);
+                SetState(lmHSlider.lmButtonState.PressLeave);
             }
-            else if (_state == lmHSlider.landeTiaState.PressLeave && inside)
+            else if (_state == lmHSlider.lmButtonState.PressLeave && inside)
             {
-                SetState(lmHSlider.landeTiaState.Pressed);
+                SetState(lmHSlider.lmButtonState.Pressed);
             }
         }
 
@@ -88,15 +88,15 @@ namespace renbeRen.solvaTor.Controls
             base.OnMouseUp(e);
             if (ClientRectangle.Contains(e.Location))
             {
-                SetState(lmHSlider.landeTiaState.Hover);
+                SetState(lmHSlider.lmButtonState.Hover);
             }
             else
             {
-                SetState(lmHSlider.landeTiaState.Normal);
+                SetState(lmHSlider.lmButtonState.Normal);
             }
         }
 
-        void SetState(lmHSlider.landeTiaState state)
+        void SetState(lmHSlider.lmButtonState state)
         {
             if (_state != state)
             {
@@ -119,11 +119,11 @@ namespace renbeRen.solvaTor.Controls
             SkinTheme skin = SkinManager.CurrentSkin;
 
             GDIHelper.FillPath(g, roundRect, skin.DefaultControlColor.First, skin.DefaultControlColor.Second);
-            if (Enabled && _state == lmHSlider.landeTiaState.Hover)
+            if (Enabled && _state == lmHSlider.lmButtonState.Hover)
             {
                 GDIHelper.FillPath(g, roundRect, overColor, overColor);
             }
-            else if (Enabled && _state == lmHSlider.landeTiaState.Pressed)
+            else if (Enabled && _state == lmHSlider.lmButtonState.Pressed)
             {
                 GDIHelper.FillPath(g, roundRect, pressedColor, pressedColor);
             }
