@@ -6,7 +6,7 @@ namespace renbeRen.solvaTor
 
         private void InitializeComponent()
         {
-            this.labelIndex = new renbeRen.solvaTor.Controls.calsaTec();
+            this.labelIndex = new renbeRen.solvaTor.Controls.lmEQIndexTile();
             this.SliderGain = new renbeRen.solvaTor.Controls.lmSliderGain();
             this.NudSValue = new renbeRen.solvaTor.Controls.lmNudSValue();
             this.lmEQTypeSelect = new renbeRen.solvaTor.lmEQTypeSelect();
@@ -181,6 +181,6 @@ namespace renbeRen.solvaTor
         private renbeRen.solvaTor.Controls.lmSliderGain SliderGain;
         private renbeRen.solvaTor.lmEQTypeSelect lmEQTypeSelect;
         private renbeRen.solvaTor.Controls.lmNudSValue NudSValue;
-        private renbeRen.solvaTor.Controls.calsaTec labelIndex;
+        private renbeRen.solvaTor.Controls.lmEQIndexTile labelIndex;
     }
 }

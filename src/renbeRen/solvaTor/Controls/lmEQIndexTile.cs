@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace renbeRen.solvaTor.Controls
 {
-	public class calsaTec : Control
+	public class lmEQIndexTile : Control
 	{
         const int DefWidth = 16;
 
@@ -28,7 +28,7 @@ namespace renbeRen.solvaTor.Controls
         /// <summary>
         /// Runs once, before the first tile is built, so all instances share these drawing objects.
         /// </summary>
-        static calsaTec()
+        static lmEQIndexTile()
         {
             BorderPen = new Pen(Color.Black, 2);
             NormalBrush = new SolidBrush(SkinManager.CurrentSkin.ThemeColor);
@@ -38,7 +38,7 @@ namespace renbeRen.solvaTor.Controls
             textBrush = new SolidBrush(SystemColors.ControlText);
         }
 
-        public calsaTec()
+        public lmEQIndexTile()
             : base()
         {
             InitializeComponent();
