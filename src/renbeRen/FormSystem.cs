@@ -386,9 +386,8 @@ namespace renbeRen
             //根据规则确定密码是否有效
             if (textBox2.Text.Length != 4 || textBox3.Text.Length != 4 || textBox2.Text != textBox3.Text)
             {
-				ToolTip tip = inputErrorTip;
-                tip.ToolTipTitle = resource._strDict["InvalidInput"];
-                tip.Show(resource._strDict["InvalidPassword"], textBox3, 1500);
+                inputErrorTip.ToolTipTitle = resource._strDict["InvalidInput"];
+                inputErrorTip.Show(resource._strDict["InvalidPassword"], textBox3, 1500);
                 return false;
             }
             else
@@ -428,9 +427,8 @@ namespace renbeRen
             //根据规则确定密码是否有效
             if (textBox9.Text.Length != 6 || textBox10.Text.Length != 6 || textBox9.Text != textBox10.Text)
             {
-				ToolTip tip = inputErrorTip;
-                tip.ToolTipTitle = resource._strDict["InvalidInput"];
-                tip.Show(resource._strDict["InvalidPassword"], textBox10, 1500);
+                inputErrorTip.ToolTipTitle = resource._strDict["InvalidInput"];
+                inputErrorTip.Show(resource._strDict["InvalidPassword"], textBox10, 1500);
                 return false;
             }
             else
@@ -499,9 +497,8 @@ namespace renbeRen
             byte[] bPwd = lmComm.lmCommProtocol.lmPassword2Binary(pwd);
             if (textBox7.Text.Length == 0)
             {
-				ToolTip tip = inputErrorTip;
-                tip.ToolTipTitle = resource._strDict["Error"];
-                tip.Show(resource._strDict["PasswordCannotBeEmpty"], textBox7, 1500);
+                inputErrorTip.ToolTipTitle = resource._strDict["Error"];
+                inputErrorTip.Show(resource._strDict["PasswordCannotBeEmpty"], textBox7, 1500);
                 return false;
             }
             textBox7.Clear();
@@ -515,9 +512,8 @@ namespace renbeRen
             }
             else
             {
-				ToolTip tip = inputErrorTip;
-                tip.ToolTipTitle = resource._strDict["Error"];
-                tip.Show(resource._strDict["PasswordIsIncorrect"], textBox7, 1500);
+                inputErrorTip.ToolTipTitle = resource._strDict["Error"];
+                inputErrorTip.Show(resource._strDict["PasswordIsIncorrect"], textBox7, 1500);
                 textBox7.Clear();
                 return false;
             }
@@ -529,9 +525,8 @@ namespace renbeRen
             byte[] bPwd = lmComm.lmCommProtocol.lmPassword2Binary(pwd);
             if (textBox4.Text.Length == 0)
             {
-				ToolTip tip = inputErrorTip;
-                tip.ToolTipTitle = resource._strDict["Error"];
-                tip.Show(resource._strDict["PasswordCannotBeEmpty"], textBox4, 1500);
+                inputErrorTip.ToolTipTitle = resource._strDict["Error"];
+                inputErrorTip.Show(resource._strDict["PasswordCannotBeEmpty"], textBox4, 1500);
                 return false;
             }
             textBox4.Clear();
@@ -542,9 +537,8 @@ namespace renbeRen
             }
             else
             {
-				ToolTip tip = inputErrorTip;
-                tip.ToolTipTitle = resource._strDict["Error"];
-                tip.Show(resource._strDict["PasswordIsIncorrect"], textBox4, 1500);
+                inputErrorTip.ToolTipTitle = resource._strDict["Error"];
+                inputErrorTip.Show(resource._strDict["PasswordIsIncorrect"], textBox4, 1500);
                 return false;
             }
         }
@@ -853,9 +847,8 @@ namespace renbeRen
             }
             else
             {
-                ToolTip tip = inputErrorTip;
-                tip.ToolTipTitle = resource._strDict["InvalidInput"];
-                tip.Show(resource._strDict["IPAddressError"], txtIPAddress, 800);
+                inputErrorTip.ToolTipTitle = resource._strDict["InvalidInput"];
+                inputErrorTip.Show(resource._strDict["IPAddressError"], txtIPAddress, 800);
                 txtIPAddress.Focus();
             }
         }
@@ -869,9 +862,8 @@ namespace renbeRen
             }
             else
             {
-                ToolTip tip = inputErrorTip;
-                tip.ToolTipTitle = resource._strDict["InvalidInput"];
-                tip.Show(resource._strDict["IPPortError"], txtPort, 800);
+                inputErrorTip.ToolTipTitle = resource._strDict["InvalidInput"];
+                inputErrorTip.Show(resource._strDict["IPPortError"], txtPort, 800);
                 txtPort.Focus();
             }
         }
