@@ -798,8 +798,8 @@ namespace lmComm
             buffer[5] = moduleCurrEQIndex(moduleIndex);
 	    	buffer[6] = GetLowByte((short)eq.index);
 	    	buffer[7] = GetHighByte((short)eq.index);
-	    	buffer[8] = GetLowByte((short)(int)eq.type);
-            buffer[9] = GetHighByte((short)(int)eq.type);
+	    	buffer[8] = GetLowByte((short)eq.type);
+            buffer[9] = GetHighByte((short)eq.type);
             buffer[10] = GetLowByte(eq.freqIndex);
             buffer[11] = GetHighByte(eq.freqIndex);
             buffer[12] = GetLowByte(eq.gainIndex);

@@ -251,7 +251,7 @@ namespace renbeRen.AudioAnalysis
 			{
 				foreach(Control c in cntrl.Controls)
 				{
-					if(c == (Control)this)
+					if(c == this)
 					{
 						continue;
 					}

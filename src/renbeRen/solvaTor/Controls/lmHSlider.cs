@@ -244,7 +244,7 @@ namespace renbeRen.solvaTor.Controls
         protected void OnValueChanged()
         {
             if (null != valueChangedHandler)
-                valueChangedHandler((object)this, EventArgs.Empty);
+                valueChangedHandler(this, EventArgs.Empty);
         }
 
         private void UpdateBackImageRectWidth()
