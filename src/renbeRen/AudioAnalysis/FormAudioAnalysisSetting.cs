@@ -427,8 +427,7 @@ namespace renbeRen.AudioAnalysis {
             audioAnalysis._audioBuffer.UpdateDelay(sliderDelay);
             CurrDelayBox.UpdateDelay(sliderDelay);
 
-            AudioAnalysis.audioParam.delay = sliderDelay.time;
-            lmConfig.GetInstance().SaveToConfigFile();
+            SaveDelayParam(sliderDelay);
         }
 
         private void UpdateDelayWithSamplingRateChanged() {
@@ -728,7 +727,7 @@ namespace renbeRen.AudioAnalysis {
                 audioAnalysis._audioBuffer.UpdateDelay(currMeasResult);
                 CurrDelayBox.UpdateDelay(currMeasResult);
 
-                SaveDelayParam();
+                SaveDelayParam(currMeasResult);
             }
         }
 
@@ -809,8 +808,8 @@ namespace renbeRen.AudioAnalysis {
             progressBarMeasDelay.Value = val;
         }
 
-        private void SaveDelayParam() {
-            AudioAnalysis.audioParam.delay = currMeasResult.time;
+        private void SaveDelayParam(Delay delay) {
+            AudioAnalysis.audioParam.delay = delay.time;
             lmConfig.GetInstance().SaveToConfigFile();
         }
 
