@@ -246,7 +246,6 @@ namespace renbeRen
                     {
                     }
                 }
-                reader.Close();
                 return hash;
             }
             catch
@@ -295,7 +294,6 @@ namespace renbeRen
                     {
                     }
                 }
-                reader.Close();
                 return hash;
             }
             catch
@@ -489,7 +487,6 @@ namespace renbeRen
                     {
                     }
                 }
-                reader.Close();
             }
             catch
             {
