@@ -373,7 +373,6 @@ namespace renbeRen
 
             if (commSvc.deviceIsConnected == true)           // 如果是已经连上
             {
-                commSvc.StopOnline();
                 commSvc.Disconnect();
                 this.btnConnect.State = ConnectState.disconnected;
             }
