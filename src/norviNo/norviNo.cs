@@ -566,19 +566,15 @@ namespace norviNo
             {
                 return dest_str;
             }
-            try
+            MD5  md5= new  MD5CryptoServiceProvider();
+            byte[] src_byte = Encoding.Default.GetBytes(src_str);
+            byte[] dest_byte = md5.ComputeHash(src_byte);
+            StringBuilder sb = new StringBuilder();
+            foreach (byte b in dest_byte)
             {
-                MD5  md5= new  MD5CryptoServiceProvider();
-                byte[] src_byte = Encoding.Default.GetBytes(src_str);
-                byte[] dest_byte = md5.ComputeHash(src_byte);
-                StringBuilder sb = new StringBuilder();
-                foreach (byte b in dest_byte)
-                {
-                    sb.AppendFormat("{0:X2}", b);
-                }
-                dest_str = sb.ToString();
+                sb.AppendFormat("{0:X2}", b);
             }
-            catch (Exception) { throw; }
+            dest_str = sb.ToString();
             return dest_str;
         }
         #endregion
