@@ -230,8 +230,10 @@ namespace renbeRen
                     if (drawtxt[i] < 127)
                         drawtxt1 += drawtxt[i];
                 }
+                int caret = textBox5.SelectionStart - (drawtxt.Length - drawtxt1.Length);
                 textBox5.TextChanged -= textBox_TextChanged;
                 textBox5.Text = drawtxt1;
+                textBox5.SelectionStart = Math.Max(caret, 0);
                 textBox5.TextChanged += textBox_TextChanged;
             }
         }

@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Drawing;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -51,6 +54,16 @@ namespace H6.Tests
                 Thread.Sleep(500);
                 mag = (double[])a._display.freqResp.amp.Clone();
                 phase = (double[])a._display.freqResp.phase.Clone();
+
+                // FPPO chosen while paused, before any FPPO result: the cursor readout and the points skip the missing data.
+                a.isPause = true;
+                Thread.Sleep(300);
+                AudioAnalysis.audioParam.tf_fftSize = FFTSize.FPPO;
+                a._display.currCross.Update(true, 100, -1);
+                using (Bitmap map = new Bitmap(800, 300))
+                using (Graphics g = Graphics.FromImage(map))
+                    a.DrawRTAMap(g);
+                typeof(Display).GetMethod("GenRTATransferFunctionData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(a._display, null);
             });
             foreach (int i in Band())
             {
@@ -102,6 +115,12 @@ namespace H6.Tests
             }, home);
             Assert.True(loaded.isValid);
             Assert.Equal(captured, loaded.amp);
+
+            // A trace file that names a type of another assembly is refused without making that type.
+            using (FileStream file = File.Create(ReferenceTrace.RefTraceFileName))
+                new BinaryFormatter().Serialize(file, new ForeignTrace());
+            Assert.Null(ReferenceTrace.LoadTraceFromFile());
+            Assert.False(ForeignTrace.made);
         }
 
         [Fact]
@@ -207,6 +226,13 @@ namespace H6.Tests
         }
 
         // ---- Helpers ----
+
+        [Serializable]
+        class ForeignTrace : IDeserializationCallback
+        {
+            public static bool made;
+            public void OnDeserialization(object sender) { made = true; }
+        }
 
         static int[] Band()
         {

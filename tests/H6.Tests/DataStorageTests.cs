@@ -99,6 +99,10 @@ namespace H6.Tests
                     Pump(() => svc.deviceIsConnected && !Busy(svc));
                     Field<lmModuleSelect>(form, "lmModuleSelect").SelectedIndex = (int)FormMain.lmDispItem.System;
                     var page = Field<FormSystem>(form, "formSystem");
+                    var modeName = Field<TextBox>(page, "textBox5");
+                    modeName.Text = "";
+                    foreach (string key in new[] { "a", "\u4e2d", "b" }) modeName.SelectedText = key;
+                    Assert.Equal("ab", modeName.Text);
 
                     modules.mainOutput.leftChDelay_ = 200;
                     saved = lmCommProtocol.GetWriteModuleCmd(6);

@@ -351,7 +351,7 @@ namespace renbeRen.AudioAnalysis
         private void GenFPPOTransferFunctionData()
         {
 
-            if (rta_is_open && _tf_input_data_is_valid)
+            if (rta_is_open && _tf_input_data_is_valid && fppoFreqResp != null)
             {
                
                 dataLock.WaitOne();
@@ -1864,7 +1864,7 @@ namespace renbeRen.AudioAnalysis
 
         private void DrawFPPOCursorData(Graphics g, Rectangle top)
         {
-            if (!currCross._isShow )
+            if (!currCross._isShow || fppoFreqResp == null)
             {
                 return;
             }

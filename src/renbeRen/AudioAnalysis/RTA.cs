@@ -138,8 +138,9 @@ namespace renbeRen.AudioAnalysis
         public RTAMode _rtaMode;
 
         /// <summary>
-        /// Held by Run for the whole analysis and tried without waiting by InputData, so new input
-        /// is never copied over a block that is being analysed.
+        /// Held by Run for the whole analysis and by UpdateParams while it swaps buffers, and tried
+        /// without waiting by InputData, so new input is never copied over a block that is being
+        /// analysed.
         /// </summary>
         Mutex fftLock = new Mutex();
 
@@ -163,7 +164,8 @@ namespace renbeRen.AudioAnalysis
         public void UpdateParams()
         {     
             // Each buffer is replaced only when its length no longer matches, so buffers of the
-            // right size keep their data.
+            // right size keep their data. fftLock keeps a running Run from seeing the swap.
+            fftLock.WaitOne();
             if (inputSignal.length != fftSize)
                 inputSignal = new StereoBuffer(fftSize);
             if (stereoAmp.length != fftSize)
@@ -174,6 +176,7 @@ namespace renbeRen.AudioAnalysis
                 divisions = new FFTW.Complex[fftSize];
             if (tf_mag.Length != fftSize)
                 tf_mag = new double[fftSize];
+            fftLock.ReleaseMutex();
 
             // The FFT helper is chosen on the next Run, under fftLock, not here.
             isUpdateFFTPlan = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System.Windows.Forms;
@@ -502,6 +503,7 @@ namespace renbeRen.AudioAnalysis
                                          FileMode.Open, FileAccess.Read))
                     {
                         BinaryFormatter binform = new BinaryFormatter();
+                        binform.Binder = new RefTraceBinder();
                         ReferenceTrace rt = (ReferenceTrace)binform.Deserialize(fs);
                         fs.Close();
 
@@ -516,6 +518,21 @@ namespace renbeRen.AudioAnalysis
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// Binds only this program's own types, so a trace file cannot make a type of another
+        /// assembly.
+        /// </summary>
+        sealed class RefTraceBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = typeof(ReferenceTrace).Assembly.GetType(typeName);
+                if (type == null)
+                    throw new SerializationException(typeName);
+                return type;
+            }
         }
 
         void Deserialize()
